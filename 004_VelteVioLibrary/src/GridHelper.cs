@@ -1,4 +1,3 @@
-using Syncfusion.Collections;
 using System.Drawing;
 using Syncfusion.Windows.Forms.Grid;
 using System.Windows.Forms;

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms;
-using Syncfusion.Collections;
-using Syncfusion.ComponentModel;
 using System.ComponentModel;
 
 

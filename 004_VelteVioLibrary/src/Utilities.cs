@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace VelteVio.Library
 {
-    public enum GBFileType :int {gbFileTypeBudget, gbFileTypeModel}
+    public enum GBFileType :int {gbFileTypeBudget, gbFileTypeModel, Review, Entry, BudgetFile = gbFileTypeBudget, Budget = gbFileTypeBudget, ModelFile = gbFileTypeModel}
     /// <summary>
     /// The member order defines the int values, 0 to 5, so reordering changes any stored or indexed
     /// value.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 
-using Syncfusion.Grid;
 using Syncfusion.Windows.Forms.Grid;
 
 using VelteVio.Library;
@@ -226,6 +225,10 @@ namespace Greatbudget
         /// before any frmMain exists.
         /// </summary>
         private static Splash splash;
+        /// <summary>
+        /// The budget file named on the command line, or DefaultSettings.GetDefaultArg().
+        /// </summary>
+        private static string argFilePath;
         private VelteVio.Classes.FenmevelBudget myBudget = null;
 
         /// <summary>

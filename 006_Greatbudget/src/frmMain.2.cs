@@ -8,12 +8,8 @@ namespace Greatbudget
 	using System.Diagnostics;
 	using System.Threading;
 	using Syncfusion.Windows.Forms.Grid;
-	using Syncfusion.Windows.Forms.Grid.GridExcelConverter;
 	using VelteVio.Library;
-	using VelteVio.Common;
-	using VelteVio.RiskLibrary;
 	using VelteVio.Classes;
-	using VelteVio.CommonWizard;
 	using VelteVio.Wizard;
 	using VelteVio.Export;
 

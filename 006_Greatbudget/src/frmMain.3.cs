@@ -9,7 +9,6 @@ using VelteVio.Classes;
 using Greatbudget;
 using Budget = VelteVio.Classes.FenmevelBudget;
 using Group = VelteVio.Classes.FenmevelGroup;
-using Report = Greatbudget.frmReport;
 using Utilities = VelteVio.Library.Utilities;
 using Act = VelteVio.Classes.FenmevelAccount;
 using Syncfusion.Windows.Forms.Grid;
@@ -18,51 +17,6 @@ namespace Greatbudget
 {
 	public partial class frmMain : System.Windows.Forms.Form
 	{
-		#region Constants and Globals
-		private const Int32 SPLITRIGHTDEFALULT = 120;
-		private const Int32 SPLITLEFTDEFAULT = 256;
-		FenmevelRegistry myRegistry;
-		#endregion
-
-		#region Windows Vars
-		private System.Windows.Forms.Splitter splitLeft;
-		private System.Windows.Forms.TextBox tbName;
-		private System.Windows.Forms.TextBox tbGoal;
-		private System.Windows.Forms.RichTextBox rtbDefDesc;
-		private System.Windows.Forms.Label lblDefName;
-		private System.Windows.Forms.Panel pnlFringeList;
-		private System.Windows.Forms.ListView lvFringes;
-		private System.Windows.Forms.ColumnHeader colFringeName;
-		private System.Windows.Forms.ColumnHeader colFringeCost;
-		private System.Windows.Forms.Label lblFringeName;
-		private System.Windows.Forms.RichTextBox rtbFringeDesc;
-		private System.Windows.Forms.ListView lvFound;
-		private System.Windows.Forms.CheckBox cbFindWholeWord;
-		private System.Windows.Forms.TextBox tbFindText;
-		private System.Windows.Forms.ToolTip toolTip1;
-		private System.Windows.Forms.PictureBox pictureBoxBackground;
-		private System.Windows.Forms.StatusBarPanel statusBarPanel1;
-		private GridControl lvDefs;
-		private CheckBox cbSearchDetails;
-		#endregion
-
-		#region Class Objects
-		private Splitter splitRight;
-		private Panel pnlReports;
-		private Splitter splitMain;
-		private GridControl gridMain;
-		private RichTextBox ebDescription;
-		private MenuItem miDefTable;
-		private TreeView tvBudget;
-		private Label lblNoItemsFound;
-		private MenuItem miDelete;
-		private Budget myBudget;
-		#endregion
-
-		#region Class Globals
-		private TreeNode treeNodeToEdit;
-		private bool bIsChangingTreeNode = false;
-		#endregion
 		#region Class Properties
 		#endregion
 		//==================================================

@@ -1,12 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using VelteVio.Resources;
-using VelteVio.ExceptionManagement;
 using VelteVio.Classes;
-using VelteVio.Utilities;
-using VelteVio.Reports;
-using VelteVio.ReportXml;
-using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace VelteVio.Wizard

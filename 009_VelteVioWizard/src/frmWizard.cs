@@ -1361,7 +1361,7 @@ namespace VelteVio.Wizard
 			FenmevelBudgetDefList aNewList = new FenmevelBudgetDefList();
 			foreach( FenmevelDef oDef in thisModelDefList )
 				aNewList.Add(oDef);
-			foreach( FenmevelDef oDef in thisModelDefList )
+			foreach( FenmevelDef oDef in thisBudgetDefList )
 				aNewList.Add(oDef);
 			return aNewList;
 		}
@@ -2082,10 +2082,10 @@ namespace VelteVio.Wizard
 				ListViewItem oItem = new ListViewItem(oDef.Name);
 				oItem.SubItems.Add(oDef.Rate);
 				lvDef.Items.Add(oItem);
-				// Listing rewrites each definition's Scope; the last assignment made is ScopeFile.
+				// Model definitions are listed first, then the budget's own (ScopeFile).
 				oDef.Scope = (FenmevelDef.variableScope)FenmevelDef.variableScope.ScopeModel;
 			}
-			foreach(FenmevelDef oDef in thisModelDefList)
+			foreach(FenmevelDef oDef in thisBudgetDefList)
 			{
 				oDef.Scope = (FenmevelDef.variableScope)FenmevelDef.variableScope.ScopeFile;
 				ListViewItem oItem = new ListViewItem(oDef.Name);
