@@ -65,12 +65,13 @@ namespace Greatbudget
         private System.Windows.Forms.StatusBarPanel NumLockPanel;
 
 		/// <summary>
-		/// GetKeyState reports key state as of the last message this thread read from its queue,
-		/// not the live keyboard. The low-order bit of the result is set while a toggle key such as
-		/// Caps Lock or Num Lock is on.
+		/// The low-order bit of the result is set while a toggle key such as Caps Lock or Num Lock
+		/// is on. Read through Control.IsKeyLocked, which Mono supports, rather than user32.dll.
 		/// </summary>
-		[System.Runtime.InteropServices.DllImport("user32.dll")]
-		static extern short GetKeyState(int keyCode);
+		static short GetKeyState(int keyCode)
+		{
+			return (short)(Control.IsKeyLocked((Keys)keyCode) ? 1 : 0);
+		}
 
         const int SPLITRIGHTDEFALULT = 120;
         const int SPLITLEFTDEFAULT = 256;
