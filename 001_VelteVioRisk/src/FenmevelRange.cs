@@ -107,10 +107,10 @@ namespace VelteVio.Risk
             // field unchanged, and points, comment and forceUse are never touched.
             switch (dropDownRisk)
             {
-                // Level 0 gives a zero-width range, min and max both 20, with very low confidence.
+                // Level 0 gives a zero-width range: no percentage below or above the cost.
                 case 0:
-                    min = 20;
-                    max = 20;
+                    min = 0;
+                    max = 0;
                     rangeCurve = (int)FenmevelRangeCurve.Bell;
                     rangeConfidence = (int)FenmevelRangeConfidence.VeryLow;
                     break;

@@ -51,10 +51,10 @@ namespace VelteVio.versionManager
 			lvVersions.FullRowSelect = true;
 			lvVersions.MultiSelect = false;
 			lvVersions.HideSelection = false;
-			lvVersions.Columns.Add("Name", 130, HorizontalAlignment.Left);
-			lvVersions.Columns.Add("Snapshots", 70, HorizontalAlignment.Right);
-			lvVersions.Columns.Add("Created", 100, HorizontalAlignment.Left);
-			lvVersions.Columns.Add("Comment", 120, HorizontalAlignment.Left);
+			lvVersions.Columns.Add("Name", 110, HorizontalAlignment.Left);
+			lvVersions.Columns.Add("Snapshots", 65, HorizontalAlignment.Right);
+			lvVersions.Columns.Add("Created", 150, HorizontalAlignment.Left);
+			lvVersions.Columns.Add("Comment", 95, HorizontalAlignment.Left);
 			lvVersions.SetBounds(6, 6, 424, 210);
 			tabList.Controls.Add(lvVersions);
 
@@ -101,6 +101,7 @@ namespace VelteVio.versionManager
 			tabs.TabPages.Remove(tabSave);
 			btnOK.Text = "&Open";
 			FillList();
+			ActiveControl = lvVersions;
 			if (ShowDialog() == DialogResult.OK && lvVersions.SelectedIndices.Count > 0)
 				return LoadVersion((versionDescription)versions[lvVersions.SelectedIndices[0]]);
 			return null;

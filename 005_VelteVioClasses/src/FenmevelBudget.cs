@@ -69,9 +69,8 @@ namespace VelteVio.Classes
 			_fullPath = aName;
 				string file = "";
 				string[] tokens;
-				// Only backslash separates folders here, so a path with forward slashes keeps its
-				// folder text in the name.
-				tokens = aName.Split('\\');
+				// Backslash and, under Mono, slash separate folders.
+				tokens = aName.Split('\\', '/');
 				file = tokens.GetValue(tokens.Length-1).ToString();
 				//*************************
 				//* Remove the extension

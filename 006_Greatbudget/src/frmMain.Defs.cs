@@ -154,6 +154,8 @@ namespace Greatbudget
 		private void btnEditDef_Click(object sender, System.EventArgs e)
 		{
 			TakeDefList(FenmevelWizard.EditBudgetDefList(myBudget.BudgetDefList));
+			// Finish leaves the wizard's wait message up.
+			FenmevelWizard.CloseWizardWaitMessage();
 		}
 
 		/// <summary>
@@ -185,6 +187,7 @@ namespace Greatbudget
 		private void btnEditFringe_Click(object sender, System.EventArgs e)
 		{
 			TakeFringeList(FenmevelWizard.EditUserFringeList(myBudget.UserFringeList));
+			FenmevelWizard.CloseWizardWaitMessage();
 		}
 
 		/// <summary>

@@ -101,6 +101,13 @@ namespace Greatbudget
 
 		private void gridMain_CurrentCellActivating(object sender, GridCurrentCellActivatingEventArgs e)
 		{
+			// moving by keys passes over the computed columns, on to the next row; a click may
+			// still land on them
+			if (Control.MouseButtons == MouseButtons.None && gridMain.ColStyles[e.ColIndex].CellType == "Static")
+			{
+				e.RowIndex = Math.Min(e.RowIndex + 1, gridMain.RowCount);
+				e.ColIndex = 1;
+			}
 		}
 
 		private void gridMain_CurrentCellActivated(object sender, System.EventArgs e)
@@ -110,6 +117,11 @@ namespace Greatbudget
 
 		private void gridMain_KeyDown(object sender, KeyEventArgs e)
 		{
+			// Enter on the add row adds, as its button does
+			if (e.KeyCode == Keys.Enter && gridMain.CurrentCell.RowIndex == gridMain.RowCount)
+			{
+				e.Handled = true;
+			}
 		}
 
 		/// <summary>
@@ -164,9 +176,8 @@ namespace Greatbudget
 				node.Remove();
 				treeNodeToEdit.Nodes.Insert(aTo - 1, node);
 			}
-			int iCol = gridMain.CurrentCell.ColIndex;
 			SetGrid(treeNodeToEdit);
-			gridMain.CurrentCell.Activate(aTo, iCol);
+			gridMain.CurrentCell.Activate(aTo, 1);
 		}
 
 		/// <summary>
@@ -205,7 +216,7 @@ namespace Greatbudget
 
 		/// <summary>
 		/// Shows the top of the right side, unless the grid has the window, as tall as the property
-		/// panel, or RIGHTTOPPANEL for the find panel.
+		/// panel (the find panel fills the same space).
 		/// </summary>
 		private void SetNodePropPanel()
 		{
@@ -213,7 +224,7 @@ namespace Greatbudget
 			pnlProperty.Resize -= new System.EventHandler(pnlNodeProperty_Resize);
 			pnlProperty.Resize += new System.EventHandler(pnlNodeProperty_Resize);
 			pnlRightTop.Visible = !miMaxGrid.Checked;
-			pnlRightTop.Height = pnlProperty.Visible ? pnlProperty.Height : RIGHTTOPPANEL;
+			pnlRightTop.Height = pnlProperty.Height;
 		}
 
 		/// <summary>

@@ -23,6 +23,7 @@ namespace Greatbudget
 				cboReports.SelectedIndex = 0;
 			pnlMain.Visible = false;
 			pnlReports.Visible = true;
+			btnView_Click(sender, e);
 		}
 
 		private void miReport_Click(object sender, System.EventArgs e)
@@ -62,6 +63,8 @@ namespace Greatbudget
 		private void miPrint_Click(object sender, System.EventArgs e)
 		{
 			TopsheetPrint();
+			// the preview leaves its own rows in the grid, without the add row
+			SetGrid(tvBudget.SelectedNode);
 		}
 
 		private void miExcel_Click(object sender, System.EventArgs e)

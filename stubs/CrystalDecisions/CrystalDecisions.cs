@@ -146,8 +146,9 @@ namespace CrystalDecisions.Windows.Forms
 				view.AllowUserToAddRows = false;
 				view.RowHeadersVisible = false;
 				view.DataSource = table;
+				view.BackgroundColor = BackColor;
 				view.Dock = DockStyle.Top;
-				view.Height = 26 + 22 * Math.Min(table.Rows.Count + 1, 12);
+				view.Height = view.ColumnHeadersHeight + view.RowTemplate.Height * Math.Min(table.Rows.Count, 12) + SystemInformation.HorizontalScrollBarHeight + 4;
 				Label title = new Label();
 				title.Text = table.TableName;
 				title.Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Bold);

@@ -88,7 +88,8 @@ namespace Grid.Tests
 		[Fact]
 		public void EnterCommitsTheEditStoresTheTextAndRaisesCellsChanged()
 		{
-			grid.ClickCell(1, 1);
+			grid.ActivateCurrentCellBehavior = GridCellActivateAction.ClickOnCell | GridCellActivateAction.PositionCaret;
+			grid.ClickCell(1, 1, new Point(12, 10));
 			Assert.True(grid.CurrentCell.IsEditing);
 			grid.CurrentCellInfo.CellView.ControlText = "Lens";
 			Assert.True(grid.CurrentCell.IsModified);

@@ -1,0 +1,270 @@
+// Editing the budget in the main window's grid, tree and property panel, driven through frmMain's
+// own handlers on a small budget.
+using System;
+using System.Windows.Forms;
+using Syncfusion.Windows.Forms.Grid;
+using VelteVio.Classes;
+using Xunit;
+
+namespace Main.Tests
+{
+	public class EditTests : IDisposable
+	{
+		readonly FenmevelBudget budget = new FenmevelBudget();
+		readonly MainForm main;
+		readonly FenmevelCategory cat;
+		readonly FenmevelAccount act;
+		readonly GridControl grid;
+		readonly TreeView tree;
+
+		// Category Production, account Crew with a "Tax" fringe of 10 % and one line of 2 x 100;
+		// DayRate is a definition of 250.
+		public EditTests()
+		{
+			FenmevelDef day = new FenmevelDef();
+			day.Name = "DayRate";
+			day.Rate = "250";
+			budget.BudgetDefList.Add(day);
+			FenmevelFringe tax = new FenmevelFringe();
+			tax.Name = "Tax";
+			tax.Rate = "10";
+			budget.UserFringeList.Add(tax);
+			cat = new FenmevelCategory(budget.Topsheet);
+			cat.Name = "Production";
+			act = new FenmevelAccount(cat);
+			act.Name = "Crew";
+			new FenmevelFringe(act, "Tax").Rate = "10";
+			FenmevelDetail d = new FenmevelDetail(act);
+			d.dQ = 2;
+			d.dRate = 100;
+
+			main = new MainForm(budget);
+			main.Get<ComboBox>("cboRisk").Items.AddRange(act.range.ListRiskLevels);
+			grid = main.Get<GridControl>("gridMain");
+			tree = main.Get<TreeView>("tvBudget");
+			// the tree raises AfterSelect, which fills the grid and the panel, once it has a handle
+			IntPtr handle = tree.Handle;
+			main.Call("DisplayBudget");
+		}
+
+		public void Dispose()
+		{
+			main.Dispose();
+		}
+
+		void Select(FenmevelGroup aGroup)
+		{
+			tree.SelectedNode = aGroup.treenode;
+		}
+
+		/// <summary>
+		/// Types into a cell and commits, as a user does.
+		/// </summary>
+		void Type(int aRow, int aCol, string aText)
+		{
+			grid.CurrentCell.Activate(aRow, aCol);
+			grid.CurrentCell.BeginEdit(false);
+			grid.CurrentCell.ControlText = aText;
+			grid.CurrentCell.EndEdit();
+		}
+
+		void ClickAddRow()
+		{
+			main.Call("gridMain_CellButtonClicked", grid, new GridCellButtonClickedEventArgs(grid.RowCount, 1, null));
+		}
+
+		[Fact]
+		public void QuantityAndDefinitionRateOnANewLineGiveItsCostAndTheTotals()
+		{
+			Select(act);
+			ClickAddRow();
+			Type(2, 2, "3");
+			Type(2, 5, "DayRate");
+
+			FenmevelDetail d = (FenmevelDetail)act.ListDetail[1];
+			Assert.Equal(750m, d.Cost);
+			Assert.Equal("750", grid[2, 6].Text);
+			Assert.Equal(950m, budget.Topsheet.Cost);
+			Assert.Equal(95m, budget.Topsheet.fringe);
+			Assert.Equal((950m + 95m).ToString("C2"), main.Get<TextBox>("tbTotal").Text);
+		}
+
+		[Fact]
+		public void UnknownNameCountsNothingAndAnEmptyXCountsOnce()
+		{
+			Select(act);
+			Type(1, 4, "3");
+			Type(1, 4, "");
+			Assert.Equal(200m, act.Cost);
+			Type(1, 2, "Nobody");
+			Assert.Equal(0m, act.Cost);
+			Assert.Equal("Nobody", ((FenmevelDetail)act.ListDetail[0]).sQ);
+		}
+
+		[Fact]
+		public void NameAndGoalTypedAtTheTopsheetRenameTheCategoryAndItsTreeNode()
+		{
+			Select(budget.Topsheet);
+			Type(1, 1, "Shoot");
+			Type(1, 2, "5000");
+
+			Assert.Equal("Shoot", cat.Name);
+			Assert.Equal("Shoot", tree.Nodes[0].Nodes[0].Text);
+			Assert.Equal("5000", cat.goal);
+		}
+
+		[Fact]
+		public void AddRowAddsAnAccountToTheListAndTheTree()
+		{
+			Select(cat);
+			ClickAddRow();
+
+			Assert.Equal(2, cat.listAct.Count);
+			TreeNode node = tree.Nodes[0].Nodes[0].Nodes[1];
+			Assert.Same(cat.listAct[1], node.Tag);
+			Assert.Equal("New Account", node.Text);
+			Assert.Equal("New Account", grid[2, 1].Text);
+		}
+
+		[Fact]
+		public void EditInsertAddsACategoryToTheListAndTheTree()
+		{
+			Select(budget.Topsheet);
+			main.Call("miInsert_Click", null, EventArgs.Empty);
+
+			Assert.Equal(2, budget.Topsheet.listCat.Count);
+			Assert.Same(budget.Topsheet.listCat[1], tree.Nodes[0].Nodes[1].Tag);
+		}
+
+		[Fact]
+		public void EnterOnTheAddRowAddsALine()
+		{
+			Select(act);
+			grid.CurrentCell.Activate(grid.RowCount, 1);
+			main.Call("gridMain_KeyDown", grid, new KeyEventArgs(Keys.Enter));
+
+			Assert.Equal(2, act.ListDetail.Count);
+			Assert.Equal(2, grid.CurrentCell.RowIndex);
+		}
+
+		[Fact]
+		public void MoveRowUpAndDownReorderListAndTree()
+		{
+			FenmevelCategory post = new FenmevelCategory(budget.Topsheet);
+			main.Call("DisplayBudget");
+			grid.CurrentCell.Activate(2, 1);
+			main.Call("mnuItemUp_Click", null, EventArgs.Empty);
+
+			Assert.Same(post, budget.Topsheet.listCat[0]);
+			Assert.Same(post, tree.Nodes[0].Nodes[0].Tag);
+			Assert.Equal(post.Name, grid[1, 1].Text);
+
+			main.Call("mnuItemDown_Click", null, EventArgs.Empty);
+			Assert.Same(cat, budget.Topsheet.listCat[0]);
+			Assert.Same(cat, tree.Nodes[0].Nodes[0].Tag);
+		}
+
+		[Fact]
+		public void ContextMenuOffersOnlyWhatAppliesToTheRow()
+		{
+			Select(act);
+			grid.CurrentCell.Activate(1, 1);
+			main.Call("mnuContextgridMain_Popup", null, EventArgs.Empty);
+			Assert.False(main.Get<MenuItem>("mnuItemUp").Enabled);
+			Assert.False(main.Get<MenuItem>("mnuItemDown").Enabled);
+			Assert.True(main.Get<MenuItem>("mnuItemDelete").Enabled);
+			Assert.False(main.Get<MenuItem>("mnuItemDrill").Enabled);
+
+			Select(budget.Topsheet);
+			grid.CurrentCell.Activate(grid.RowCount, 1);
+			main.Call("mnuContextgridMain_Popup", null, EventArgs.Empty);
+			Assert.False(main.Get<MenuItem>("mnuItemDelete").Enabled);
+			Assert.False(main.Get<MenuItem>("mnuItemDrill").Enabled);
+			Assert.True(main.Get<MenuItem>("mnuItemInsert").Enabled);
+		}
+
+		[Fact]
+		public void MovingByKeysPassesOverTheComputedColumns()
+		{
+			Select(act);
+			grid.CurrentCell.Activate(1, 5);
+			grid.CurrentCell.Activate(1, 6);
+
+			Assert.Equal(2, grid.CurrentCell.RowIndex);
+			Assert.Equal(1, grid.CurrentCell.ColIndex);
+		}
+
+		[Fact]
+		public void ReviewStatusAndAdjustedSetTheTreeIcon()
+		{
+			Select(cat);
+			main.Get<CheckBox>("cbShowTreeIcon").Checked = true;
+			main.Get<ComboBox>("cboReviewStatus").SelectedIndex = 3;
+			Assert.Equal(3, cat.GroupReview.Status);
+			Assert.Equal(3, cat.treenode.ImageIndex);
+
+			main.Get<CheckBox>("cbAdjusted").Checked = true;
+			Assert.True(cat.IsAdjusted);
+			Assert.Equal(8, cat.treenode.ImageIndex);
+			Assert.Same(main.Get<ImageList>("treeImgList"), tree.ImageList);
+			Assert.True(main.Get<MenuItem>("miTreeis").Checked);
+		}
+
+		[Fact]
+		public void ReviewRiskAndTotalAreKeptWhenTheSelectionMoves()
+		{
+			Select(cat);
+			main.Get<ComboBox>("cboReviewRisk").SelectedIndex = 2;
+			main.Get<TextBox>("tbReviewTotal").Text = "4000";
+			Select(act);
+
+			Assert.Equal(2, cat.GroupReview.Risk);
+			Assert.Equal("4000", cat.GroupReview.Total);
+		}
+
+		[Fact]
+		public void ViewMenuTogglesTreeCheckBoxesAndStatusIcons()
+		{
+			main.Call("miTreecb_Click", null, EventArgs.Empty);
+			Assert.True(tree.CheckBoxes);
+			main.Call("miTreeis_Click", null, EventArgs.Empty);
+			Assert.Same(main.Get<ImageList>("treeImgList"), tree.ImageList);
+			main.Call("miTreeis_Click", null, EventArgs.Empty);
+			Assert.Null(tree.ImageList);
+			Assert.False(main.Get<CheckBox>("cbShowTreeIcon").Checked);
+		}
+
+		[Fact]
+		public void RiskLevelOfTheAccountFollowsTheCombo()
+		{
+			Select(act);
+			main.Get<ComboBox>("cboRisk").SelectedIndex = 4;
+			Assert.Equal(4, act.range.dropDownRisk);
+		}
+
+		[Fact]
+		public void UncheckingAndCheckingAFringeChangesTheTotals()
+		{
+			Select(act);
+			ListView fringes = main.Get<ListView>("lvFringes");
+			main.Call("lvFringes_ItemCheck", fringes, new ItemCheckEventArgs(0, CheckState.Unchecked, CheckState.Checked));
+			Assert.Equal(0m, act.fringe);
+			Assert.Equal(0m, budget.Topsheet.fringe);
+
+			main.Call("lvFringes_ItemCheck", fringes, new ItemCheckEventArgs(0, CheckState.Checked, CheckState.Unchecked));
+			Assert.Equal(20m, act.fringe);
+			Assert.Equal(20m, budget.Topsheet.fringe);
+		}
+
+		[Fact]
+		public void PropertyPanelKeepsItsHeightWhenResized()
+		{
+			main.Call("SetNodePropPanel");
+			Panel top = main.Get<Panel>("pnlRightTop");
+			Panel prop = main.Get<Panel>("pnlProperty");
+			top.Height = 10;
+			prop.Width += 20;
+			Assert.Equal(prop.Height, top.Height);
+		}
+	}
+}

@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using VelteVio.Classes;
+using VelteVio.Wizard;
+using Xunit;
+
+namespace Main.Tests
+{
+	public class StartTests
+	{
+		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic;
+
+		static string ModelsFolder()
+		{
+			DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+			while (!File.Exists(Path.Combine(d.FullName, "GreatBudget.sln")))
+				d = d.Parent;
+			return Path.Combine(d.FullName, "006_Greatbudget", "Models");
+		}
+
+		/// <summary>
+		/// What StartNewBudget gets from the wizard's Finish on the shipped model, through the
+		/// wizard's own loading code (the dialog itself is left out).
+		/// </summary>
+		static FenmevelBudget BudgetFromShippedModel()
+		{
+			typeof(FenmevelWizard).GetField("m_ModelPath", Members).SetValue(null, ModelsFolder());
+			FenmevelWizardFileIO.ModelPath = ModelsFolder();
+			using (frmWizard wizard = new frmWizard())
+			{
+				typeof(frmWizard).GetField("m_modelName", Members).SetValue(wizard, "My Great Budget");
+				foreach (string step in new string[] { "GetSelectedModel", "GetModelDefs", "GetModelFringes" })
+					typeof(frmWizard).GetMethod(step, Members).Invoke(wizard, null);
+				FenmevelBudget budget = (FenmevelBudget)typeof(frmWizard).GetField("thisBudget", Members).GetValue(wizard);
+				budget.BudgetDefList = (FenmevelBudgetDefList)typeof(frmWizard).GetMethod("MakeBudgetDefList", Members).Invoke(wizard, null);
+				budget.UserFringeList = (FenmevelUserFringeList)typeof(frmWizard).GetField("thisFringeList", Members).GetValue(wizard);
+				return budget;
+			}
+		}
+
+		[Fact]
+		public void NewBudgetFromTheModelShowsItsTreeTotalsDefinitionsAndFringes()
+		{
+			FenmevelBudget budget = BudgetFromShippedModel();
+			Assert.Single(budget.BudgetDefList);
+			using (MainForm main = new MainForm(budget))
+			{
+				// With a window handle, selecting the top node fills the property panel.
+				IntPtr handle = main.Form.Handle;
+				main.Call("DisplayBudget");
+				TreeView tree = main.Get<TreeView>("tvBudget");
+				Assert.Equal("Production", tree.Nodes[0].Nodes[0].Text);
+				Assert.Equal("Crew", tree.Nodes[0].Nodes[0].Nodes[0].Text);
+				Assert.Equal(3000m, budget.Topsheet.Cost);
+				Assert.Equal(300m, budget.Topsheet.fringe);
+				Assert.Equal("Payroll Tax", main.Get<ListView>("lvFringes").Items[0].Text);
+				Assert.Equal((3300m).ToString("C2"), main.Get<TextBox>("tbTotal").Text);
+			}
+		}
+
+		[Fact]
+		public void OpenThisBudgetLoadsASavedBudgetWithItsLists()
+		{
+			string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".gbx");
+			FenmevelBudget budget = BudgetFromShippedModel();
+			budget.Name = path;
+			FenmevelBudgetFileIO.SaveBudgetToFile(budget);
+			using (MainForm main = new MainForm(new FenmevelBudget()))
+			{
+				main.Call("OpenThisBudget", path);
+				FenmevelBudget opened = main.Get<FenmevelBudget>("myBudget");
+				Assert.NotSame(budget, opened);
+				Assert.Equal("300", opened.BudgetDefList.GetRateByName("DayRate"));
+				Assert.Equal("10", opened.UserFringeList.FindFringeByName("Payroll Tax").Rate);
+				Assert.Equal("Crew", main.Get<TreeView>("tvBudget").Nodes[0].Nodes[0].Nodes[0].Text);
+				Assert.Equal(3000m, opened.Topsheet.Cost);
+			}
+		}
+	}
+}
