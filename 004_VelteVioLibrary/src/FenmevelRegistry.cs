@@ -416,8 +416,13 @@ namespace VelteVio.Library
 		}
 		private void SetDefaultWindowSettings()
 		{
-			// The column widths and the left and top position are not reset here, so they keep
-			// whatever values they already had.
+			// The left and top position are not reset here, so they keep whatever values they
+			// already had. The column widths get the main window's defaults: written as 0 they
+			// would read back as MIN_COL_SIZE.
+			windowGridWidthCol1 = 150;
+			windowGridWidthCol2 = windowGridWidthCol3 = windowGridWidthCol4 = windowGridWidthCol5 = windowGridWidthCol6 = 80;
+			colFringeNameWidth = 80;
+			colFringeCostWidth = mainDefsViewNameWidth = mainDefsViewValueWidth = 60;
 			windowHeight = 488;
 			windowWidth = 730;			
 			windowMax = false;			

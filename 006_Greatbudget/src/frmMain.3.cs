@@ -228,9 +228,9 @@ namespace Greatbudget
 		{
 			if (gridMain != null)
 			{
-				// Loads the first child of the root into the grid before a grand-total row is
+				// Loads the topsheet (the root node) into the grid before a grand-total row is
 				// written under its rows.
-				SetGrid(tvBudget.Nodes[0].FirstNode);
+				SetGrid(tvBudget.Nodes[0]);
 				Int32 totalRow = gridMain.RowCount;
 				try
 				{

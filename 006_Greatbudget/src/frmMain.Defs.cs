@@ -244,11 +244,10 @@ namespace Greatbudget
 		{
 			if (miMaxGrid.Checked)
 				miMaxGrid_Click(this, EventArgs.Empty);
+			bool find = aPanel == pnlFind;
 			pnlFind.Dock = DockStyle.Fill;
-			pnlFind.Visible = aPanel == pnlFind;
-			pnlProperty.Visible = aPanel == pnlProperty;
-			btnSearch.Checked = pnlFind.Visible;
-			btnProp.Checked = pnlProperty.Visible;
+			pnlFind.Visible = btnSearch.Checked = find;
+			pnlProperty.Visible = btnProp.Checked = !find;
 		}
 
 		private void splitMain_SplitterMoved(object sender, SplitterEventArgs e)

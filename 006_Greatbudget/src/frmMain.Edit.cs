@@ -112,7 +112,8 @@ namespace Greatbudget
 
 		private void gridMain_CurrentCellActivated(object sender, System.EventArgs e)
 		{
-			gridMain.ActivateCurrentCellBehavior = GridCellActivateAction.ClickOnCell | GridCellActivateAction.PositionCaret;
+			// Edit > Delete (and its Del key) applies to an item's row, not to the add row
+			miDelete.Enabled = gridMain.CurrentCell.RowIndex < gridMain.RowCount;
 		}
 
 		private void gridMain_KeyDown(object sender, KeyEventArgs e)
@@ -120,6 +121,7 @@ namespace Greatbudget
 			// Enter on the add row adds, as its button does
 			if (e.KeyCode == Keys.Enter && gridMain.CurrentCell.RowIndex == gridMain.RowCount)
 			{
+				MakeNewFenmevelGroup();
 				e.Handled = true;
 			}
 		}
@@ -145,7 +147,6 @@ namespace Greatbudget
 			}
 			SetGrid(treeNodeToEdit);
 			SetPropertyPanel(treeNodeToEdit);
-			miDelete.Enabled = true;
 			// the new row's first cell is ready for its name
 			gridMain.CurrentCell.Activate(gridMain.RowCount - 1, 1);
 		}

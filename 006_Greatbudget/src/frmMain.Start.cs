@@ -45,8 +45,8 @@ namespace Greatbudget
 		}
 
 		/// <summary>
-		/// Loads the budget and the definition and fringe files beside it. A file that is not a
-		/// budget keeps the current one.
+		/// Loads the budget and the definition and fringe files beside it; the caller displays it.
+		/// A file that is not a budget keeps the current one.
 		/// </summary>
 		private void OpenThisBudget(string aFullPath)
 		{
@@ -60,7 +60,6 @@ namespace Greatbudget
 			newBudget.UserFringeList.LoadFromFile(aFullPath);
 			Utilities.FileType = aFullPath.ToLower().EndsWith(".gmb") ? GBFileType.ModelFile : GBFileType.BudgetFile;
 			myBudget = newBudget;
-			DisplayBudget();
 		}
 
 		/// <summary>
@@ -69,6 +68,8 @@ namespace Greatbudget
 		/// </summary>
 		private void DisplayBudget()
 		{
+			// Under Mono the splash's thread would take the X events the tree waits for.
+			CloseSplash();
 			myBudget.CleanUnusedDefs();
 			foreach (FenmevelCategory c in myBudget.Topsheet.listCat)
 				foreach (FenmevelAccount a in c.listAct)
@@ -82,10 +83,8 @@ namespace Greatbudget
 
 			// undo NullBudgetDisplay
 			if (pnlLeftBottom.Parent == null)
-			{
-				pnlLeft.Controls.Add(pnlLeftBottom);
-				pnlLeft.Controls.SetChildIndex(pnlLeftBottom, 3);
-			}
+				miDefTable.Checked = myRegistry.ShowUserDefTable;
+			SetDefTableView();
 			foreach (MenuItem mi in new MenuItem[] { miSaveAs, miPrint, miExport, miDefs, miFringes, miInsert, miDefTable, miMaxGrid, miTreecb, miTreeis, miAnalize, miReport, miFind })
 				mi.Enabled = true;
 			foreach (Control c in new Control[] { btnSave, btnAllGrid, btnSearch, btnProp, btnReport, btnRisk, btnEditDef, btnEditFringe })
@@ -124,6 +123,7 @@ namespace Greatbudget
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				OpenThisBudget(dlg.FileName);
+				DisplayBudget();
 				Cursor.Current = Cursors.Default;
 			}
 		}

@@ -147,7 +147,7 @@ namespace VelteVio.Wizard
 					tmpTemplate.templateDesc=tmpBudget.Topsheet.Desc;
 					// For C:\Data\Models\a.gmb the filename becomes "a.gmb" and modelPath becomes
 					// "C:\Data\Models" with no trailing backslash.
-					string[] foldersInPath=curpath.Split('\\');
+					string[] foldersInPath=curpath.Split('\\', '/');
 					int lastIndex=foldersInPath.Length-1;
 					tmpTemplate.filename=foldersInPath.GetValue(lastIndex).ToString();
 					for(int i=0; i<lastIndex; i++)

@@ -1394,8 +1394,19 @@ namespace VelteVio.Wizard
 			gridEdit[gridEdit.RowCount,1].ReadOnly = true;
 			gridEdit[gridEdit.RowCount,2].ReadOnly = true;
 			gridEdit[gridEdit.RowCount,3].ReadOnly = true;
+			pnlTutorial.Visible = false;
 			ShowDialog();
-			return this.thisBudgetDefList;
+			// Finish builds the edited definitions into thisModelDefList and the renames into
+			// thisBudgetDefList's record; Cancel nulls thisBudgetDefList.
+			FenmevelBudgetDefList edited = null;
+			if (thisBudgetDefList != null)
+			{
+				edited = new FenmevelBudgetDefList();
+				edited.AddRange(thisModelDefList);
+				edited.RenamedDefList = thisBudgetDefList.RenamedDefList;
+			}
+			thisBudgetDefList = new FenmevelBudgetDefList();
+			return edited;
 		}
 
 		/// <summary>
@@ -1423,6 +1434,9 @@ namespace VelteVio.Wizard
 			}
 			catch { }
 			ModifyFringes(aList);
+			pnlTutorial.Visible = false;
+			// The edits and their rename record go into a list of their own.
+			thisFringeList = new FenmevelUserFringeList();
 			ShowDialog();
 			return thisFringeList;
 		}
@@ -2178,17 +2192,11 @@ namespace VelteVio.Wizard
 		{	// Work with GridControl only
 			int iRow = aGrid.CurrentCell.RowIndex;
 			// This is captured before removal, because RowCount changes once the row is gone.
-			// After the shift, this row becomes the ellipsis placeholder.
+			// The rows below move up, so this row becomes the ellipsis placeholder.
 			int iLastDataRow = aGrid.RowCount-1;
 			try
 			{
 				aGrid.Rows.RemoveRange(iRow, iRow);
-				for(int i = iRow; i < aGrid.RowCount; i++)
-				{
-					aGrid[i, 1].Text = aGrid[i + 1, 1].Text;
-					aGrid[i, 2].Text = aGrid[i + 1, 2].Text;
-					aGrid[i, 3].Text = aGrid[i + 1, 3].Text;
-				}
 				aGrid.Model.Data.RowCount = iLastDataRow;
 				aGrid[iLastDataRow,1].CellType = "EllipsisText";
 				aGrid.ResetVolatileData();

@@ -130,6 +130,8 @@ namespace Syncfusion.Windows.Forms.Grid
 				grid.PrintRow(e.Graphics, nextRow++, y);
 				y += rowHeight;
 			}
+			e.Graphics.DrawLine(SystemPens.ControlDark, 0, 0, width - 1, 0);
+			e.Graphics.DrawLine(SystemPens.ControlDark, 0, 0, 0, y - 1);
 			e.Graphics.ResetTransform();
 			e.HasMorePages = nextRow <= grid.RowCount;
 		}

@@ -184,6 +184,16 @@ namespace Main.Tests
 		}
 
 		[Fact]
+		public void EditDeleteIsOffOnTheAddRow()
+		{
+			Select(act);
+			grid.CurrentCell.Activate(grid.RowCount, 1);
+			Assert.False(main.Get<MenuItem>("miDelete").Enabled);
+			grid.CurrentCell.Activate(1, 1);
+			Assert.True(main.Get<MenuItem>("miDelete").Enabled);
+		}
+
+		[Fact]
 		public void MovingByKeysPassesOverTheComputedColumns()
 		{
 			Select(act);

@@ -70,6 +70,7 @@ namespace Main.Tests
 			using (MainForm main = new MainForm(new FenmevelBudget()))
 			{
 				main.Call("OpenThisBudget", path);
+				main.Call("DisplayBudget");
 				FenmevelBudget opened = main.Get<FenmevelBudget>("myBudget");
 				Assert.NotSame(budget, opened);
 				Assert.Equal("300", opened.BudgetDefList.GetRateByName("DayRate"));
