@@ -36,11 +36,7 @@ namespace Main.Tests
 			act.UpdateTotal();
 
 			main = new MainForm(budget);
-			// frmMain_Load fills the risk levels that the property panel of an account selects.
-			Get<ComboBox>("cboRisk").Items.AddRange(act.range.ListRiskLevels);
-			// The tree raises AfterSelect, which shows a node in the grid, only once it has a handle.
 			TreeView tree = Get<TreeView>("tvBudget");
-			IntPtr handle = tree.Handle;
 			tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
 		}
 

@@ -39,12 +39,8 @@ namespace Main.Tests
 			d.dRate = 100;
 
 			main = new MainForm(budget);
-			main.Get<ComboBox>("cboRisk").Items.AddRange(act.range.ListRiskLevels);
 			grid = main.Get<GridControl>("gridMain");
 			tree = main.Get<TreeView>("tvBudget");
-			// the tree raises AfterSelect, which fills the grid and the panel, once it has a handle
-			IntPtr handle = tree.Handle;
-			main.Call("DisplayBudget");
 		}
 
 		public void Dispose()

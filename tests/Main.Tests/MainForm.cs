@@ -1,8 +1,10 @@
 using System;
 using System.Reflection;
+using System.Windows.Forms;
 using Greatbudget;
 using VelteVio.Classes;
 using VelteVio.Library;
+using VelteVio.Risk;
 
 namespace Main.Tests
 {
@@ -20,6 +22,10 @@ namespace Main.Tests
 		{
 			Set("myRegistry", new FenmevelRegistry());
 			Set("myBudget", aBudget);
+			// as frmMain_Load does: the risk levels that an account's property panel selects
+			Get<ComboBox>("cboRisk").Items.AddRange(new FenmevelRange().ListRiskLevels);
+			// the tree raises AfterSelect, which fills the grid and the panel, once it has a handle
+			IntPtr handle = Get<TreeView>("tvBudget").Handle;
 			Call("DisplayBudget");
 		}
 

@@ -47,9 +47,6 @@ namespace Main.Tests
 			Assert.Single(budget.BudgetDefList);
 			using (MainForm main = new MainForm(budget))
 			{
-				// With a window handle, selecting the top node fills the property panel.
-				IntPtr handle = main.Form.Handle;
-				main.Call("DisplayBudget");
 				TreeView tree = main.Get<TreeView>("tvBudget");
 				Assert.Equal("Production", tree.Nodes[0].Nodes[0].Text);
 				Assert.Equal("Crew", tree.Nodes[0].Nodes[0].Nodes[0].Text);
