@@ -18,43 +18,80 @@ namespace Main.Tests
 			return (T)aForm.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aForm);
 		}
 
-		[Fact]
-		public void EditedDefinitionsComeBackWithTheirRenamesAndReachTheDetails()
+		/// <summary>
+		/// Opens an editor through aHandler while a timer renames row 1 to aName, sets its value
+		/// to aValue in aGridName and presses Finish.
+		/// </summary>
+		static void EditInWizard(MainForm aMain, string aHandler, string aGridName, string aName, string aValue)
+		{
+			new FenmevelWizard();
+			Timer user = new Timer();
+			user.Interval = 500;
+			user.Tick += delegate
+			{
+				user.Stop();
+				Form wizard = null;
+				foreach (Form f in Application.OpenForms)
+					if (f is frmWizard)
+						wizard = f;
+				GridControl grid = Field<GridControl>(wizard, aGridName);
+				grid.CurrentCell.Activate(1, 1);
+				grid.CurrentCell.BeginEdit(false);
+				grid.CurrentCell.ControlText = aName;
+				grid.CurrentCell.Activate(1, 2);
+				grid[1, 2].Text = aValue;
+				Field<Button>(wizard, "btnFinish").PerformClick();
+			};
+			user.Start();
+			aMain.Call(aHandler, null, null);
+		}
+
+		static FenmevelBudget MakeBudget(out FenmevelAccount aAccount, out FenmevelDetail aDetail)
 		{
 			FenmevelBudget budget = new FenmevelBudget();
 			FenmevelDef crew = new FenmevelDef();
 			crew.Name = "Crew"; crew.Rate = "100";
 			budget.BudgetDefList.Add(crew);
-			FenmevelDetail detail = new FenmevelDetail(new FenmevelAccount(new FenmevelCategory(budget.Topsheet)));
-			detail.dQ = 2; detail.sRate = "Crew";
+			FenmevelFringe tax = new FenmevelFringe();
+			tax.Name = "Tax"; tax.Rate = "10";
+			budget.UserFringeList.Add(tax);
+			aAccount = new FenmevelAccount(new FenmevelCategory(budget.Topsheet));
+			new FenmevelFringe(aAccount, "Tax").Rate = "10";
+			aDetail = new FenmevelDetail(aAccount);
+			aDetail.dQ = 2; aDetail.sRate = "Crew";
+			return budget;
+		}
 
+		[Fact]
+		public void EditedDefinitionsComeBackWithTheirRenamesAndReachTheDetails()
+		{
+			FenmevelAccount act;
+			FenmevelDetail detail;
+			FenmevelBudget budget = MakeBudget(out act, out detail);
 			using (MainForm main = new MainForm(budget))
 			{
-				new FenmevelWizard();
-				Timer user = new Timer();
-				user.Interval = 500;
-				user.Tick += delegate
-				{
-					user.Stop();
-					Form wizard = null;
-					foreach (Form f in Application.OpenForms)
-						if (f is frmWizard)
-							wizard = f;
-					GridControl grid = Field<GridControl>(wizard, "gridEdit");
-					grid.CurrentCell.Activate(1, 1);
-					grid.CurrentCell.BeginEdit(false);
-					grid.CurrentCell.ControlText = "Staff";
-					grid.CurrentCell.Activate(1, 2);
-					grid[1, 2].Text = "150";
-					Field<Button>(wizard, "btnFinish").PerformClick();
-				};
-				user.Start();
-				main.Call("btnEditDef_Click", null, null);
+				EditInWizard(main, "btnEditDef_Click", "gridEdit", "Staff", "150");
 
 				Assert.Equal("Staff", detail.sRate);
 				Assert.Equal(300m, detail.Cost);
 				Assert.Equal("150", budget.BudgetDefList.GetRateByName("Staff"));
 				Assert.Single(budget.BudgetDefList);
+			}
+		}
+
+		[Fact]
+		public void EditedFringesComeBackWithTheirRenamesAndReachTheAccounts()
+		{
+			FenmevelAccount act;
+			FenmevelDetail detail;
+			FenmevelBudget budget = MakeBudget(out act, out detail);
+			using (MainForm main = new MainForm(budget))
+			{
+				EditInWizard(main, "btnEditFringe_Click", "gridFringe", "Levy", "20");
+
+				Assert.Null(act.listFringe.FindFringeByName("Tax"));
+				Assert.Equal(40m, act.listFringe.GetFringeCostByName("Levy"));
+				Assert.Equal("20", budget.UserFringeList.FindFringeByName("Levy").Rate);
 			}
 		}
 	}
