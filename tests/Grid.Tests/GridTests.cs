@@ -283,16 +283,31 @@ namespace Grid.Tests
 			FillTopsheet(3);
 			grid.RowCount = 120;
 			grid[1, 3].Text = "1234.5";
-			PreviewPrintController preview = new PreviewPrintController();
-			GridPrintDocument doc = new GridPrintDocument(grid, true);
-			doc.PrintController = preview;
+			PageByPage doc = new PageByPage(grid);
 
-			doc.Print();
+			using (Bitmap page = new Bitmap(850, 1100))
+			{
+				using (Graphics g = Graphics.FromImage(page))
+				{
+					g.Clear(Color.White);
+					Assert.True(doc.PrintFirstPage(g));
+				}
+				Assert.True(Enumerable.Range(140, 400).Any(y => page.GetPixel(300, y).ToArgb() != Color.White.ToArgb()));
+			}
+		}
 
-			PreviewPageInfo[] pages = preview.GetPreviewPageInfo();
-			Assert.True(pages.Length > 1);
-			using (Bitmap page = new Bitmap(pages[0].Image))
-				Assert.True(Enumerable.Range(0, page.Height / 2).Any(y => page.GetPixel(page.Width / 4, y).ToArgb() != Color.White.ToArgb()));
+		/// <summary>Prints a page the way PrintDocument.Print does, with no printer installed (Mono asks for one).</summary>
+		class PageByPage : GridPrintDocument
+		{
+			public PageByPage(GridControlBase grid) : base(grid, true) { }
+
+			public bool PrintFirstPage(Graphics g)
+			{
+				OnBeginPrint(new PrintEventArgs());
+				PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
+				OnPrintPage(e);
+				return e.HasMorePages;
+			}
 		}
 	}
 
