@@ -10,31 +10,14 @@ namespace Main.Tests
 {
 	public class DefsTests : IDisposable
 	{
-		readonly FenmevelBudget budget = new FenmevelBudget();
+		readonly FenmevelBudget budget;
 		readonly MainForm main;
 		readonly FenmevelAccount act;
 		readonly FenmevelDetail detail;
 
-		// One category, one account with a "Tax" fringe of 10 %, one detail line of 2 x Crew,
-		// Crew being a definition of 100.
 		public DefsTests()
 		{
-			FenmevelDef crew = new FenmevelDef();
-			crew.Name = "Crew";
-			crew.Rate = "100";
-			budget.BudgetDefList.Add(crew);
-			FenmevelFringe tax = new FenmevelFringe();
-			tax.Name = "Tax";
-			tax.Rate = "10";
-			budget.UserFringeList.Add(tax);
-			act = new FenmevelAccount(new FenmevelCategory(budget.Topsheet));
-			new FenmevelFringe(act, "Tax").Rate = "10";
-			detail = new FenmevelDetail(act);
-			detail.dQ = 2;
-			detail.sRate = "Crew";
-			detail.dRate = 100;
-			act.UpdateTotal();
-
+			budget = MainForm.OneLineBudget(out act, out detail);
 			main = new MainForm(budget);
 			TreeView tree = Get<TreeView>("tvBudget");
 			tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];

@@ -10,33 +10,23 @@ namespace Main.Tests
 {
 	public class EditTests : IDisposable
 	{
-		readonly FenmevelBudget budget = new FenmevelBudget();
+		readonly FenmevelBudget budget;
 		readonly MainForm main;
 		readonly FenmevelCategory cat;
 		readonly FenmevelAccount act;
 		readonly GridControl grid;
 		readonly TreeView tree;
 
-		// Category Production, account Crew with a "Tax" fringe of 10 % and one line of 2 x 100;
-		// DayRate is a definition of 250.
+		// MainForm.OneLineBudget, and DayRate a definition of 250.
 		public EditTests()
 		{
+			FenmevelDetail line;
+			budget = MainForm.OneLineBudget(out act, out line);
+			cat = (FenmevelCategory)budget.Topsheet.listCat[0];
 			FenmevelDef day = new FenmevelDef();
 			day.Name = "DayRate";
 			day.Rate = "250";
 			budget.BudgetDefList.Add(day);
-			FenmevelFringe tax = new FenmevelFringe();
-			tax.Name = "Tax";
-			tax.Rate = "10";
-			budget.UserFringeList.Add(tax);
-			cat = new FenmevelCategory(budget.Topsheet);
-			cat.Name = "Production";
-			act = new FenmevelAccount(cat);
-			act.Name = "Crew";
-			new FenmevelFringe(act, "Tax").Rate = "10";
-			FenmevelDetail d = new FenmevelDetail(act);
-			d.dQ = 2;
-			d.dRate = 100;
 
 			main = new MainForm(budget);
 			grid = main.Get<GridControl>("gridMain");

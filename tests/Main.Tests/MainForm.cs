@@ -58,5 +58,33 @@ namespace Main.Tests
 		{
 			Form.Dispose();
 		}
+
+		/// <summary>
+		/// Category Production, account Crew with the "Tax" fringe of 10 % that the budget offers,
+		/// and one detail line of 2 x Crew, Crew being a definition of 100.
+		/// </summary>
+		public static FenmevelBudget OneLineBudget(out FenmevelAccount aAccount, out FenmevelDetail aDetail)
+		{
+			FenmevelBudget budget = new FenmevelBudget();
+			FenmevelDef crew = new FenmevelDef();
+			crew.Name = "Crew";
+			crew.Rate = "100";
+			budget.BudgetDefList.Add(crew);
+			FenmevelFringe tax = new FenmevelFringe();
+			tax.Name = "Tax";
+			tax.Rate = "10";
+			budget.UserFringeList.Add(tax);
+			FenmevelCategory cat = new FenmevelCategory(budget.Topsheet);
+			cat.Name = "Production";
+			aAccount = new FenmevelAccount(cat);
+			aAccount.Name = "Crew";
+			new FenmevelFringe(aAccount, "Tax").Rate = "10";
+			aDetail = new FenmevelDetail(aAccount);
+			aDetail.dQ = 2;
+			aDetail.sRate = "Crew";
+			aDetail.dRate = 100;
+			aAccount.UpdateTotal();
+			return budget;
+		}
 	}
 }

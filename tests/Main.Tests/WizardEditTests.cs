@@ -46,28 +46,12 @@ namespace Main.Tests
 			aMain.Call(aHandler, null, null);
 		}
 
-		static FenmevelBudget MakeBudget(out FenmevelAccount aAccount, out FenmevelDetail aDetail)
-		{
-			FenmevelBudget budget = new FenmevelBudget();
-			FenmevelDef crew = new FenmevelDef();
-			crew.Name = "Crew"; crew.Rate = "100";
-			budget.BudgetDefList.Add(crew);
-			FenmevelFringe tax = new FenmevelFringe();
-			tax.Name = "Tax"; tax.Rate = "10";
-			budget.UserFringeList.Add(tax);
-			aAccount = new FenmevelAccount(new FenmevelCategory(budget.Topsheet));
-			new FenmevelFringe(aAccount, "Tax").Rate = "10";
-			aDetail = new FenmevelDetail(aAccount);
-			aDetail.dQ = 2; aDetail.sRate = "Crew";
-			return budget;
-		}
-
 		[Fact]
 		public void EditedDefinitionsComeBackWithTheirRenamesAndReachTheDetails()
 		{
 			FenmevelAccount act;
 			FenmevelDetail detail;
-			FenmevelBudget budget = MakeBudget(out act, out detail);
+			FenmevelBudget budget = MainForm.OneLineBudget(out act, out detail);
 			using (MainForm main = new MainForm(budget))
 			{
 				EditInWizard(main, "btnEditDef_Click", "gridEdit", "Staff", "150");
@@ -84,7 +68,7 @@ namespace Main.Tests
 		{
 			FenmevelAccount act;
 			FenmevelDetail detail;
-			FenmevelBudget budget = MakeBudget(out act, out detail);
+			FenmevelBudget budget = MainForm.OneLineBudget(out act, out detail);
 			using (MainForm main = new MainForm(budget))
 			{
 				EditInWizard(main, "btnEditFringe_Click", "gridFringe", "Levy", "20");
