@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Main.Tests
 {
+	[Collection("Registry")]
 	public class DefsTests : IDisposable
 	{
 		readonly FenmevelBudget budget;

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Main.Tests
 {
+	[Collection("Registry")]
 	public class EditTests : IDisposable
 	{
 		readonly FenmevelBudget budget;

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Main.Tests
 {
+	[Collection("Registry")]
 	public class StartTests
 	{
 		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic;

@@ -11,6 +11,7 @@ namespace Main.Tests
 	/// Edit > Definitions through the wizard's own edit page: a timer plays the user on the modal
 	/// dialog, renames the definition in the grid, changes its value and presses Finish.
 	/// </summary>
+	[Collection("Registry")]
 	public class WizardEditTests
 	{
 		static T Field<T>(object aForm, string aName)

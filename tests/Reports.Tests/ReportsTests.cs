@@ -10,6 +10,7 @@ using VelteVio.Export;
 using VelteVio.Library;
 using Xunit;
 
+[Collection("Registry")]
 public class ReportsTests : IDisposable
 {
 	// The report layouts copied beside the test assembly, as they are beside the exe.

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Risk.Tests
 {
+	[Collection("Registry")]
 	public class CalculateRiskTests
 	{
 		public CalculateRiskTests()
