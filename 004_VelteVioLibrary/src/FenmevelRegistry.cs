@@ -55,12 +55,7 @@ namespace VelteVio.Library
 		protected void SetShowWizOnStart(bool doShowWizOnStart)
 		{
 			_ShowWizOnStart = doShowWizOnStart;
-			// This writes under the Wizard key, but ReadWizardSettings reads from
-			// Wizard\Application, so a value stored here is not the one read back at the next
-			// start. It is also stored as a boolean, which becomes the string "True" or "False" in
-			// the registry.
-			RegistryKey baseRegistryKey = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+pathWizardSettings);
-			baseRegistryKey.SetValue("ShowWizOnStart",_ShowWizOnStart);
+			WriteWizardRegistry();
 
 		}
 		public bool ShowWizOnStart
@@ -76,13 +71,7 @@ namespace VelteVio.Library
 		protected void SetShowTutorialMessage(bool doShow)
 		{
 			fShowTutorialMessage = doShow;
-			// Writes "True" or "False" as a string under the Wizard key. WriteWizardRegistry
-			// writes the same name one level down, in Wizard\Application.
-			RegistryKey baseRegistryKey = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+pathWizardSettings);
-			if (fShowTutorialMessage)
-				baseRegistryKey.SetValue("ShowTutorialMessage","True");
-			else
-				baseRegistryKey.SetValue("ShowTutorialMessage","False");
+			WriteWizardRegistry();
 		}
 
 		public bool ShowTutorialMessage
@@ -98,9 +87,7 @@ namespace VelteVio.Library
 		protected void SetShowUserDefTable(bool aDoShowUserDefTable)
 		{
 			_ShowUserDefTable = aDoShowUserDefTable;
-			// ReadWindowSettings reads ShowUserDefTable from the Window key, not from this Wizard
-			// key.
-			RegistryKey baseRegistryKey = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+pathWizardSettings);
+			RegistryKey baseRegistryKey = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+@"\Window");
 			baseRegistryKey.SetValue("ShowUserDefTable",_ShowUserDefTable);
 		} 
 		public bool ShowUserDefTable
@@ -224,9 +211,6 @@ namespace VelteVio.Library
 						reg.SetValue("Template",aStr2);
 						FPathToTemplate = aStr2;								
 					}
-					// SetProgramRegistryValues stores the help path under the name "Help", but
-					// this reads "HelpFile". As a result the stored value is never found here, and
-					// the fallback is used on every load.
 					aStr = (String)baseRegistryKey.GetValue("HelpFile");
 					if ((aStr != null) && (aStr != ""))
 						FPathToHelpFile = aStr;
@@ -480,7 +464,7 @@ namespace VelteVio.Library
 			{
 				RegistryKey reg = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+@"\Path");
 				reg.SetValue("Template",FPathToTemplate);
-				reg.SetValue("Help",FPathToHelpFile);
+				reg.SetValue("HelpFile",FPathToHelpFile);
 				reg.SetValue("MyBudgets",FPathToMyBudgets);
 				reg.SetValue("Report",FPathToReport);
 				reg.SetValue("Exe",exePath);
@@ -519,8 +503,7 @@ namespace VelteVio.Library
 		}
 		public void WriteWizardRegistry()
 		{
-			// This is the key that ReadWizardSettings reads, so the flags round-trip only through
-			// this method.
+			// This is the key that ReadWizardSettings reads.
 			RegistryKey reg = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+pathWizardSettings+@"\Application");
 			if (_ShowWizOnStart)
 				reg.SetValue("ShowWizOnStart","True");

@@ -70,6 +70,7 @@ namespace Greatbudget
       }
       else
       {
+        this.StartPosition = myRegistry.startPosition;
         this.Width	= myRegistry.windowWidth;
         this.Height = myRegistry.windowHeight;
         this.Top		= myRegistry.windowTop;
@@ -112,8 +113,8 @@ namespace Greatbudget
       {
         if (argFilePath != null && argFilePath.Length > 0)
         {
-          // A failed open only resets the cursor. myBudget then stays null, and the branch below
-          // falls through to NullBudgetDisplay.
+          // A file that is not a budget gets OpenThisBudget's message and myBudget stays null, so
+          // the branch below falls through to NullBudgetDisplay; an exception only resets the cursor.
           try
           {
             Cursor.Current = Cursors.WaitCursor;
@@ -123,10 +124,6 @@ namespace Greatbudget
           {
             Cursor.Current = Cursors.Default;
           }
-        }
-        else
-        {
-          StartNewBudget();
         }
       }
       

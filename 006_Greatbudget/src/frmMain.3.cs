@@ -362,10 +362,10 @@ namespace Greatbudget
 				myRegistry.windowGridWidthCol5 = gridMain.ColWidths[5];
 				myRegistry.windowGridWidthCol6 = gridMain.ColWidths[6];
 
-				// Splitter positions are stored as control locations: Y for the two side splitters
-				// and X for the main one.
+				// Splitter positions are stored as control locations, Y for the left splitter and X
+				// for the main one; splitRight docks above pnlRightTop, so its height is stored.
 				myRegistry.windowSlidersSplitLeft = splitLeft.Location.Y;
-				myRegistry.windowSlidersSplitRight = splitRight.Location.Y;
+				myRegistry.windowSlidersSplitRight = pnlRightTop.Height;
 				myRegistry.windowSlidersSplitMain = splitMain.Location.X;
 				myRegistry.colFringeNameWidth = colFringeName.Width;
 				myRegistry.colFringeCostWidth = colFringeCost.Width;

@@ -90,6 +90,7 @@ namespace Greatbudget
 			foreach (Control c in new Control[] { btnSave, btnAllGrid, btnSearch, btnProp, btnReport, btnRisk, btnEditDef, btnEditFringe })
 				c.Enabled = true;
 			miMaxGrid.Checked = false;
+			SetNodePropPanel();
 
 			UpdateUserDefPanel();
 			treeNodeToEdit = null;
@@ -123,7 +124,8 @@ namespace Greatbudget
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				OpenThisBudget(dlg.FileName);
-				DisplayBudget();
+				if (myBudget != null)
+					DisplayBudget();
 				Cursor.Current = Cursors.Default;
 			}
 		}
@@ -146,10 +148,12 @@ namespace Greatbudget
 			Close();
 		}
 
+		/// <summary>
+		/// F1 is the shortcut of Help > Contents; a key such as Caps Lock refreshes the panels.
+		/// </summary>
 		private void frmMain_KeyUp(object sender, KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.F1)
-				btnHelp_Click(sender, e);
+			OnIdle(sender, e);
 		}
 
 		/// <summary>

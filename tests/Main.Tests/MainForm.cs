@@ -30,6 +30,38 @@ namespace Main.Tests
 		}
 
 		/// <summary>
+		/// The window as the program starts it (frmMain_Load) with aArg on the command line.
+		/// </summary>
+		public MainForm(string aArg)
+		{
+			typeof(frmMain).GetField("argFilePath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, aArg);
+			Call("frmMain_Load", Form, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Answers the next modal window (a message box, the wizard) with aResult, as a user
+		/// would; Answered counts them.
+		/// </summary>
+		public static int Answered;
+		public static Timer Answer(DialogResult aResult)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.Modal && f.Visible)
+					{
+						Answered++;
+						f.DialogResult = aResult;
+						return;
+					}
+			};
+			timer.Start();
+			return timer;
+		}
+
+		/// <summary>
 		/// Runs a method of the form; an exception it throws comes out as itself.
 		/// </summary>
 		public object Call(string aName, params object[] args)

@@ -1,8 +1,11 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Greatbudget;
 using VelteVio.Classes;
+using VelteVio.Library;
 using VelteVio.Wizard;
 using Xunit;
 
@@ -55,6 +58,37 @@ namespace Main.Tests
 				Assert.Equal(300m, budget.Topsheet.fringe);
 				Assert.Equal("Payroll Tax", main.Get<ListView>("lvFringes").Items[0].Text);
 				Assert.Equal((3300m).ToString("C2"), main.Get<TextBox>("tbTotal").Text);
+			}
+		}
+
+		[Fact]
+		public void ACloseStoresThePropertyPanelHeightThatTheNextStartShows()
+		{
+			new FenmevelRegistry().ShowWizOnStart = false;
+			FenmevelAccount account;
+			FenmevelDetail line;
+			int height;
+			using (MainForm main = new MainForm(MainForm.OneLineBudget(out account, out line)))
+			using (MainForm.Answer(DialogResult.No))
+			{
+				height = main.Get<Panel>("pnlRightTop").Height;
+				main.Call("frmMain_Closing", main.Form, new CancelEventArgs());
+			}
+			using (MainForm next = new MainForm(""))
+				Assert.Equal(height, next.Get<Panel>("pnlRightTop").Height);
+		}
+
+		[Fact]
+		public void WithTheWizardOffAndNoFileTheProgramStartsOnTheEmptyWindow()
+		{
+			new FenmevelRegistry().ShowWizOnStart = false;
+			MainForm.Answered = 0;
+			using (MainForm.Answer(DialogResult.Cancel))
+			using (MainForm main = new MainForm(DefaultSettings.GetDefaultArg()))
+			{
+				Assert.Equal(0, MainForm.Answered);
+				Assert.Null(main.Get<FenmevelBudget>("myBudget"));
+				Assert.Empty(main.Get<TreeView>("tvBudget").Nodes);
 			}
 		}
 
