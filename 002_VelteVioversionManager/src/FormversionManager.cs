@@ -1,5 +1,4 @@
 using System.Collections;
-using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using VelteVio.Classes;
@@ -12,63 +11,63 @@ namespace VelteVio.versionManager
 	/// </summary>
 	public class FormversionManager : Form
 	{
-		private string versionPath;
-		private VersionManagerHelper helper = new VersionManagerHelper();
-		private ArrayList versions;
-		private TabControl tabs = new TabControl();
-		private TabPage tabSave = new TabPage("New Snapshot");
-		private TabPage tabList = new TabPage("Snapshots");
-		private TextBox tbName = new TextBox();
-		private TextBox tbComment = new TextBox();
-		private ListView lvVersions = new ListView();
-		private Button btnOK = new Button();
-		private Button btnDelete = new Button();
+		private string m_versionPath;
+		private VersionManagerHelper m_helper = new VersionManagerHelper();
+		private ArrayList m_versions;
+		private TabControl m_tabs = new TabControl();
+		private TabPage m_tabSave = new TabPage("New Snapshot");
+		private TabPage m_tabList = new TabPage("Snapshots");
+		private TextBox m_tbName = new TextBox();
+		private TextBox m_tbComment = new TextBox();
+		private ListView m_lvVersions = new ListView();
+		private Button m_btnOK = new Button();
+		private Button m_btnDelete = new Button();
 
 		public FormversionManager(string versionPath)
 		{
-			this.versionPath = versionPath;
+			m_versionPath = versionPath;
 			Text = "Snapshot Manager";
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = false;
 			MinimizeBox = false;
 			ShowInTaskbar = false;
 			ClientSize = new Size(460, 300);
-			tabs.SetBounds(8, 8, 444, 250);
-			tabs.TabPages.AddRange(new TabPage[] {tabSave, tabList});
+			m_tabs.SetBounds(8, 8, 444, 250);
+			m_tabs.TabPages.AddRange(new TabPage[] {m_tabSave, m_tabList});
 
 			Label lbl = new Label();
 			lbl.Text = "Snapshot name:";
 			lbl.SetBounds(8, 14, 100, 20);
-			tbName.SetBounds(110, 12, 316, 20);
+			m_tbName.SetBounds(110, 12, 316, 20);
 			Label lbl2 = new Label();
 			lbl2.Text = "Comment:";
 			lbl2.SetBounds(8, 44, 100, 20);
-			tbComment.Multiline = true;
-			tbComment.SetBounds(110, 42, 316, 170);
-			tabSave.Controls.AddRange(new Control[] {lbl, tbName, lbl2, tbComment});
+			m_tbComment.Multiline = true;
+			m_tbComment.SetBounds(110, 42, 316, 170);
+			m_tabSave.Controls.AddRange(new Control[] {lbl, m_tbName, lbl2, m_tbComment});
 
-			lvVersions.View = View.Details;
-			lvVersions.FullRowSelect = true;
-			lvVersions.MultiSelect = false;
-			lvVersions.HideSelection = false;
-			lvVersions.Columns.Add("Name", 110, HorizontalAlignment.Left);
-			lvVersions.Columns.Add("Snapshots", 65, HorizontalAlignment.Right);
-			lvVersions.Columns.Add("Created", 150, HorizontalAlignment.Left);
-			lvVersions.Columns.Add("Comment", 95, HorizontalAlignment.Left);
-			lvVersions.SetBounds(6, 6, 424, 210);
-			tabList.Controls.Add(lvVersions);
+			m_lvVersions.View = View.Details;
+			m_lvVersions.FullRowSelect = true;
+			m_lvVersions.MultiSelect = false;
+			m_lvVersions.HideSelection = false;
+			m_lvVersions.Columns.Add("Name", 110, HorizontalAlignment.Left);
+			m_lvVersions.Columns.Add("Snapshots", 65, HorizontalAlignment.Right);
+			m_lvVersions.Columns.Add("Created", 150, HorizontalAlignment.Left);
+			m_lvVersions.Columns.Add("Comment", 95, HorizontalAlignment.Left);
+			m_lvVersions.SetBounds(6, 6, 424, 210);
+			m_tabList.Controls.Add(m_lvVersions);
 
-			btnDelete.Text = "&Delete";
-			btnDelete.SetBounds(8, 266, 75, 25);
-			btnDelete.Click += new System.EventHandler(btnDelete_Click);
-			btnOK.DialogResult = DialogResult.OK;
-			btnOK.SetBounds(296, 266, 75, 25);
+			m_btnDelete.Text = "&Delete";
+			m_btnDelete.SetBounds(8, 266, 75, 25);
+			m_btnDelete.Click += new System.EventHandler(btnDelete_Click);
+			m_btnOK.DialogResult = DialogResult.OK;
+			m_btnOK.SetBounds(296, 266, 75, 25);
 			Button btnCancel = new Button();
 			btnCancel.Text = "Cancel";
 			btnCancel.DialogResult = DialogResult.Cancel;
 			btnCancel.SetBounds(377, 266, 75, 25);
-			Controls.AddRange(new Control[] {tabs, btnDelete, btnOK, btnCancel});
-			AcceptButton = btnOK;
+			Controls.AddRange(new Control[] {m_tabs, m_btnDelete, m_btnOK, btnCancel});
+			AcceptButton = m_btnOK;
 			CancelButton = btnCancel;
 		}
 
@@ -78,17 +77,18 @@ namespace VelteVio.versionManager
 		/// </summary>
 		public void ShowSaveTab(FenmevelBudget budget, string name)
 		{
-			tabs.TabPages.Remove(tabList);
-			btnDelete.Visible = false;
-			btnOK.Text = "&Save";
-			// a budget opened from a path with forward slashes keeps its folders in its name
-			tbName.Text = Path.GetFileName(name);
+			m_tabs.TabPages.Remove(m_tabList);
+			m_btnDelete.Visible = false;
+			m_btnOK.Text = "&Save";
+			m_btnOK.DialogResult = DialogResult.None;
+			m_btnOK.Click += new System.EventHandler(btnSave_Click);
+			m_tbName.Text = name;
 			if (ShowDialog() != DialogResult.OK)
 				return;
 			string oldName = budget.Name;
 			string oldPath = budget.FullPath;
-			budget.Name = tbName.Text;
-			helper.SaveVersion(budget, tbComment.Text, versionPath, budget.Name);
+			budget.Name = m_tbName.Text;
+			m_helper.SaveVersion(budget, m_tbComment.Text, m_versionPath, budget.Name);
 			budget.Name = oldName;
 			budget.FullPath = oldPath;
 		}
@@ -98,12 +98,12 @@ namespace VelteVio.versionManager
 		/// </summary>
 		public FenmevelBudget StartDialog()
 		{
-			tabs.TabPages.Remove(tabSave);
-			btnOK.Text = "&Open";
+			m_tabs.TabPages.Remove(m_tabSave);
+			m_btnOK.Text = "&Open";
 			FillList();
-			ActiveControl = lvVersions;
-			if (ShowDialog() == DialogResult.OK && lvVersions.SelectedIndices.Count > 0)
-				return LoadVersion((versionDescription)versions[lvVersions.SelectedIndices[0]]);
+			ActiveControl = m_lvVersions;
+			if (ShowDialog() == DialogResult.OK && m_lvVersions.SelectedIndices.Count > 0)
+				return LoadVersion((versionDescription)m_versions[m_lvVersions.SelectedIndices[0]]);
 			return null;
 		}
 
@@ -125,22 +125,32 @@ namespace VelteVio.versionManager
 
 		private void FillList()
 		{
-			versions = helper.versionList(versionPath);
-			lvVersions.Items.Clear();
-			foreach (versionDescription version in versions)
-				lvVersions.Items.Add(new ListViewItem(new string[] {version.name, version.versionCount, version.createdOn, version.description}));
-			if (lvVersions.Items.Count > 0)
-				lvVersions.Items[0].Selected = true;
+			m_versions = m_helper.versionList(m_versionPath);
+			m_lvVersions.Items.Clear();
+			foreach (versionDescription version in m_versions)
+				m_lvVersions.Items.Add(new ListViewItem(new string[] {version.name, version.versionCount, version.createdOn, version.description}));
+			if (m_lvVersions.Items.Count > 0)
+				m_lvVersions.Items[0].Selected = true;
+		}
+
+		/// <summary>
+		/// Closes the save tab only with a name: an empty one would save ";1.gbx" loose in the
+		/// snapshot folder.
+		/// </summary>
+		private void btnSave_Click(object sender, System.EventArgs e)
+		{
+			if (m_tbName.Text != "")
+				DialogResult = DialogResult.OK;
 		}
 
 		private void btnDelete_Click(object sender, System.EventArgs e)
 		{
-			if (lvVersions.SelectedIndices.Count == 0)
+			if (m_lvVersions.SelectedIndices.Count == 0)
 				return;
-			int index = lvVersions.SelectedIndices[0];
-			if (MessageBox.Show("Delete the snapshot \"" + ((versionDescription)versions[index]).name + "\" and all its files?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+			int index = m_lvVersions.SelectedIndices[0];
+			if (MessageBox.Show("Delete the snapshot \"" + ((versionDescription)m_versions[index]).name + "\" and all its files?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 				return;
-			MessageBox.Show(helper.DeleteDirectory(index, versionPath), Text);
+			MessageBox.Show(m_helper.DeleteDirectory(index, m_versionPath), Text);
 			FillList();
 		}
 	}
