@@ -31,36 +31,31 @@ namespace VelteVio.Export
 
 		private void WriteMSP2003XML (FenmevelBudget aBudget, string filename)
 		{
-			try {
-				// A null encoding makes the writer use UTF-8 and write no encoding attribute in
-				// the declaration.
-				XmlTextWriter writer = new XmlTextWriter(filename,null);
+			// A null encoding makes the writer use UTF-8 and write no encoding attribute in
+			// the declaration.
+			XmlTextWriter writer = new XmlTextWriter(filename,null);
 
-				// Microsoft Project XML format
+			// Microsoft Project XML format
 
-				writer.Formatting = System.Xml.Formatting.Indented;
-				writer.WriteStartDocument();
+			writer.Formatting = System.Xml.Formatting.Indented;
+			writer.WriteStartDocument();
 
-				// Write file name out in XML
-				writer.WriteComment(filename);
+			// Write file name out in XML
+			writer.WriteComment(filename);
 
-				writer.WriteComment(" This file was exported from Great Budget Software to "+
-					"Microsoft Project 2003 XML specifications.");
+			writer.WriteComment(" This file was exported from Great Budget Software to "+
+				"Microsoft Project 2003 XML specifications.");
 
-				// Pull out just the filename without the path
-				string shortFilename = "";
-				// Only backslashes are treated as separators, so a path written with forward
-				// slashes is kept whole as the name.
-				string [] parts = filename.Split('\\');
-				shortFilename = parts.GetValue(parts.Length - 1).ToString();
+			// Pull out just the filename without the path
+			string shortFilename = "";
+			string [] parts = filename.Split('\\', '/');
+			shortFilename = parts.GetValue(parts.Length - 1).ToString();
 
-				// Write out the entire project to Microsoft XML Project file
-				SaveToMSP2003XML(aBudget, writer, shortFilename);
+			// Write out the entire project to Microsoft XML Project file
+			SaveToMSP2003XML(aBudget, writer, shortFilename);
 
-				writer.Flush();
-				writer.Close();
-
-			} catch { }
+			writer.Flush();
+			writer.Close();
 		}
 
 

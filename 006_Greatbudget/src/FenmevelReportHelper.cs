@@ -100,8 +100,8 @@ namespace Greatbudget {
 		                                   string aReportLayoutPath) {
 			CrystalDecisions.CrystalReports.Engine.ReportDocument reportDoc = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 			string destinationPath = "";
-			// Returns an empty string, not null, whenever the layout or data is missing, "det" has
-			// no rows, or export throws; callers test for "" to detect failure.
+			// Returns an empty string whenever the layout or data is missing or "det" has no rows,
+			// and null when the export throws (the file could not be written).
 			string templatePath = ValidateReport(aReportLayoutPath, "Budget.rpt");
 			if (templatePath != null) {
 				DataSet ds = CreateDataSet(aDataPath + "\\tempreport.xml");
@@ -125,7 +125,7 @@ namespace Greatbudget {
 							destinationPath = aDestinationPath;
 						}
 					}
-					catch { }
+					catch { destinationPath = null; }
 				}
 			}
 			return destinationPath;
@@ -167,7 +167,7 @@ namespace Greatbudget {
 							destinationPath = aDestinationPath;
 						}
 					}
-					catch { }
+					catch { destinationPath = null; }
 				}
 			}
 			return destinationPath;

@@ -69,19 +69,31 @@ namespace Greatbudget
 
 		private void miExcel_Click(object sender, System.EventArgs e)
 		{
-			if (SaveExportAs("MS Excel (*.xls)|*.xls") && FenmevelReportHelper.ExportToExcel(saveFileDialog1.FileName, myRegistry.pathToReport, myRegistry.pathToReport) == "")
-				MessageBox.Show("Nothing was exported: the budget holds no detail lines.");
+			if (SaveExportAs("MS Excel (*.xls)|*.xls"))
+				ShowExportFailure(FenmevelReportHelper.ExportToExcel(saveFileDialog1.FileName, myRegistry.pathToReport, myRegistry.pathToReport));
 		}
 
 		private void miHTML_Click(object sender, System.EventArgs e)
 		{
-			if (SaveExportAs("Web Page (*.htm)|*.htm") && FenmevelReportHelper.ExportToHTML(saveFileDialog1.FileName, myRegistry.pathToReport, myRegistry.pathToReport) == "")
-				MessageBox.Show("Nothing was exported: the budget holds no detail lines.");
+			if (SaveExportAs("Web Page (*.htm)|*.htm"))
+				ShowExportFailure(FenmevelReportHelper.ExportToHTML(saveFileDialog1.FileName, myRegistry.pathToReport, myRegistry.pathToReport));
 		}
 
 		private void miMSProject_Click(object sender, System.EventArgs e)
 		{
 			if (SaveExportAs("MS Project XML (*.xml)|*.xml") && !new ToMSP2003XML().ExportToMSProj2003XML(myBudget, saveFileDialog1.FileName))
+				MessageBox.Show(saveFileDialog1.FileName + " could not be written.");
+		}
+
+		/// <summary>
+		/// Tells why an Excel or HTML export wrote nothing: "" is a budget without detail lines,
+		/// null a file that could not be written.
+		/// </summary>
+		private void ShowExportFailure(string aDestinationPath)
+		{
+			if (aDestinationPath == "")
+				MessageBox.Show("Nothing was exported: the budget holds no detail lines.");
+			else if (aDestinationPath == null)
 				MessageBox.Show(saveFileDialog1.FileName + " could not be written.");
 		}
 

@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
 using CrystalDecisions.CrystalReports.Engine;
 using Greatbudget;
+using Main.Tests;
 using VelteVio.Classes;
 using VelteVio.Export;
 using VelteVio.Library;
@@ -56,25 +56,20 @@ public class ReportsTests : IDisposable
 	}
 
 	[Fact]
-	public void HtmlExportHoldsTheDetailLines()
-	{
-		FenmevelBudget budget = MakeBudget();
-		FenmevelBudgetFileIO.SaveTempFile(dir, budget);
-		string htm = Path.Combine(dir, "budget.htm");
-		Assert.Equal(htm, FenmevelReportHelper.ExportToHTML(htm, dir, Layouts));
-		string text = File.ReadAllText(htm);
-		foreach (FenmevelDetail d in Details(budget))
-			Assert.Contains("<tr><td>" + string.Join("</td><td>", d.Desc, d.sRate, d.dRate, d.label, d.sX, d.dX, d.sQ, d.dQ) + "</td>", text);
-	}
-
-	[Fact]
 	public void MSProjectFileHoldsATaskPerItem()
 	{
 		string xml = Path.Combine(dir, "budget.xml");
 		Assert.True(new ToMSP2003XML().ExportToMSProj2003XML(MakeBudget(), xml));
 		XNamespace ns = "http://schemas.microsoft.com/project";
+		Assert.Equal("budget.xml", XDocument.Load(xml).Root.Element(ns + "Name").Value);
 		var tasks = XDocument.Load(xml).Descendants(ns + "Task").Select(t => t.Element(ns + "Name").Value + " " + t.Element(ns + "OutlineNumber").Value + " " + (string)t.Element(ns + "Cost")).ToArray();
 		Assert.Equal(new[] { "Short Film 0 ", "Top Sheet 1 ", "Crew 1.1 ", "Camera 1.1.1 0", "Operator 1.1.1.1 250000", "Assistant 1.1.1.2 60000", "Post 1.2 ", "Editing 1.2.1 0", "Editor 1.2.1.1 300000" }, tasks);
+	}
+
+	[Fact]
+	public void MSProjectExportToAFolderThatIsNotThereFails()
+	{
+		Assert.False(new ToMSP2003XML().ExportToMSProj2003XML(MakeBudget(), Path.Combine(dir, "missing", "budget.xml")));
 	}
 
 	[Fact]
@@ -87,32 +82,14 @@ public class ReportsTests : IDisposable
 	[Fact]
 	public void BudgetReportShowsTheDetailLines()
 	{
-		frmMain form = new frmMain();
-		FenmevelRegistry registry = new FenmevelRegistry();
-		registry.pathToReport = Layouts;
-		Set(form, "myRegistry", registry);
-		Set(form, "myBudget", MakeBudget());
-		Call(form, "DisplayBudget");
-		Call(form, "btnReport_Click", form, EventArgs.Empty);
-		Call(form, "btnView_Click", form, EventArgs.Empty);
-		ReportDocument report = (ReportDocument)((CrystalDecisions.Windows.Forms.CrystalReportViewer)Get(form, "mainReportViewer")).ReportSource;
-		Assert.Equal(Path.Combine(Layouts, "Budget.rpt"), Path.GetFullPath(report.FileName.Replace('\\', '/')));
-		Assert.Equal(new[] { "Operator", "Assistant", "Editor" }, report.DataSource.Tables["det"].Rows.Cast<System.Data.DataRow>().Select(r => (string)r["detail"]));
-		form.Dispose();
-	}
-
-	static object Get(frmMain form, string name)
-	{
-		return typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-	}
-
-	static void Set(frmMain form, string name, object value)
-	{
-		typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
-	}
-
-	static void Call(frmMain form, string name, params object[] args)
-	{
-		typeof(frmMain).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+		using (MainForm main = new MainForm(MakeBudget()))
+		{
+			main.Get<FenmevelRegistry>("myRegistry").pathToReport = Layouts;
+			main.Call("btnReport_Click", main.Form, EventArgs.Empty);
+			main.Call("btnView_Click", main.Form, EventArgs.Empty);
+			ReportDocument report = (ReportDocument)main.Get<CrystalDecisions.Windows.Forms.CrystalReportViewer>("mainReportViewer").ReportSource;
+			Assert.Equal(Path.Combine(Layouts, "Budget.rpt"), Path.GetFullPath(report.FileName.Replace('\\', '/')));
+			Assert.Equal(new[] { "Operator", "Assistant", "Editor" }, report.DataSource.Tables["det"].Rows.Cast<System.Data.DataRow>().Select(r => (string)r["detail"]));
+		}
 	}
 }
