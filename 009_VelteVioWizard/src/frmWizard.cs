@@ -1343,10 +1343,13 @@ namespace VelteVio.Wizard
 			trackBarTab.Value = trackBarTab.Maximum;
 			SetBottomButtons();
 			// ShowDialog blocks until the form closes. Only Finish sets bKeepTemplate, so any
-			// other way out drops the budget through CancelWizard.
+			// other way out drops the budget (not through CancelWizard: its Close would dispose
+			// this form, which FenmevelWizard reuses, as Mono has destroyed its handle).
 			ShowDialog();
+			// Mono selects the next page without a handle and leaves this one showing over it.
+			tcWiz.SelectedTab.Hide();
 			if(!bKeepTemplate)
-				CancelWizard();
+				thisBudget = null;
 			else
 				if(thisBudget != null)
 				{
@@ -1396,6 +1399,7 @@ namespace VelteVio.Wizard
 			gridEdit[gridEdit.RowCount,3].ReadOnly = true;
 			pnlTutorial.Visible = false;
 			ShowDialog();
+			tcWiz.SelectedTab.Hide();
 			// Finish builds the edited definitions into thisModelDefList and the renames into
 			// thisBudgetDefList's record; Cancel nulls thisBudgetDefList.
 			FenmevelBudgetDefList edited = null;
@@ -1438,6 +1442,7 @@ namespace VelteVio.Wizard
 			// The edits and their rename record go into a list of their own.
 			thisFringeList = new FenmevelUserFringeList();
 			ShowDialog();
+			tcWiz.SelectedTab.Hide();
 			return thisFringeList;
 		}
 

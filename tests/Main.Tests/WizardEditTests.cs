@@ -1,15 +1,18 @@
+using System;
+using System.Collections;
 using System.Reflection;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using VelteVio.Classes;
+using VelteVio.Library;
 using VelteVio.Wizard;
 using Xunit;
 
 namespace Main.Tests
 {
 	/// <summary>
-	/// Edit > Definitions through the wizard's own edit page: a timer plays the user on the modal
-	/// dialog, renames the definition in the grid, changes its value and presses Finish.
+	/// Edit > Definitions and Edit > Fringes through the wizard's own edit pages: a timer plays
+	/// the user on the modal dialog.
 	/// </summary>
 	[Collection("Registry")]
 	public class WizardEditTests
@@ -19,13 +22,9 @@ namespace Main.Tests
 			return (T)aForm.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aForm);
 		}
 
-		/// <summary>
-		/// Opens an editor through aHandler while a timer renames row 1 to aName, sets its value
-		/// to aValue in aGridName and presses Finish.
-		/// </summary>
-		static void EditInWizard(MainForm aMain, string aHandler, string aGridName, string aName, string aValue)
+		/// <summary>A timer plays the user: aUser acts on the wizard once it shows.</summary>
+		static void Play(Action<Form> aUser)
 		{
-			new FenmevelWizard();
 			Timer user = new Timer();
 			user.Interval = 500;
 			user.Tick += delegate
@@ -35,6 +34,20 @@ namespace Main.Tests
 				foreach (Form f in Application.OpenForms)
 					if (f is frmWizard)
 						wizard = f;
+				aUser(wizard);
+			};
+			user.Start();
+		}
+
+		/// <summary>
+		/// Opens an editor through aHandler while the user renames row 1 to aName, sets its value
+		/// to aValue in aGridName and presses Finish.
+		/// </summary>
+		static void EditInWizard(MainForm aMain, string aHandler, string aGridName, string aName, string aValue)
+		{
+			new FenmevelWizard();
+			Play(delegate(Form wizard)
+			{
 				GridControl grid = Field<GridControl>(wizard, aGridName);
 				grid.CurrentCell.Activate(1, 1);
 				grid.CurrentCell.BeginEdit(false);
@@ -42,9 +55,33 @@ namespace Main.Tests
 				grid.CurrentCell.Activate(1, 2);
 				grid[1, 2].Text = aValue;
 				Field<Button>(wizard, "btnFinish").PerformClick();
-			};
-			user.Start();
+			});
 			aMain.Call(aHandler, null, null);
+		}
+
+		/// <summary>
+		/// The full wizard cancelled, then the definitions: the reused wizard opens with its edit
+		/// page alone showing (not the page shown at the Cancel).
+		/// </summary>
+		[Fact]
+		public void AfterTheWizardIsCancelledTheDefinitionsOpenOnTheirEditPage()
+		{
+			new FenmevelWizard();
+			FenmevelWizard.TemplateList = new FenmevelTemplateDescriptionList();
+			FenmevelWizard.TemplateList.Add(new FenmevelTemplateDescription("My Great Budget", "A new Budget"));
+			Play(delegate(Form wizard) { Field<Button>(wizard, "btnCancel").PerformClick(); });
+			Assert.Null(FenmevelWizard.StartWizardDialog(new FenmevelRegistry()));
+
+			ArrayList shown = new ArrayList();
+			Play(delegate(Form wizard)
+			{
+				foreach (TabPage page in Field<TabControl>(wizard, "tcWiz").TabPages)
+					if (page.Visible)
+						shown.Add(page.Name);
+				Field<Button>(wizard, "btnCancel").PerformClick();
+			});
+			Assert.Null(FenmevelWizard.EditBudgetDefList(new FenmevelBudgetDefList()));
+			Assert.Equal(new object[] { "tabPage6" }, shown.ToArray());
 		}
 
 		[Fact]
@@ -79,5 +116,6 @@ namespace Main.Tests
 				Assert.Equal("20", budget.UserFringeList.FindFringeByName("Levy").Rate);
 			}
 		}
+
 	}
 }
