@@ -160,7 +160,8 @@ namespace Greatbudget
 
 		/// <summary>
 		/// The budget takes the list the definition editor returned (null on Cancel changes
-		/// nothing): the renames it recorded, in order, and the values reach the details.
+		/// nothing): the renames it recorded, in order, and the values reach the details; a
+		/// name no longer defined counts 0, as on reopening, and the totals follow.
 		/// </summary>
 		private void TakeDefList(FenmevelBudgetDefList aList)
 		{
@@ -172,8 +173,10 @@ namespace Greatbudget
 					myBudget.RenameDefInBudget(p.oldString, p.newString);
 			// Done once: the next edit records its own renames.
 			aList.RenamedDefList = null;
-			foreach (FenmevelDef d in aList)
-				myBudget.ModifyValueAllDefInBudget(d.Name, d.Rate);
+			myBudget.CleanUnusedDefs();
+			foreach (FenmevelCategory c in myBudget.Topsheet.listCat)
+				foreach (FenmevelAccount a in c.listAct)
+					a.UpdateTotal();
 			UpdateUserDefPanel();
 			SetGrid(treeNodeToEdit);
 			SetPropertyPanel(treeNodeToEdit);

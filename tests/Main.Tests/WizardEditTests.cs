@@ -117,5 +117,20 @@ namespace Main.Tests
 			}
 		}
 
+		[Fact]
+		public void DeletedDefinitionCountsNothingAtOnceAndTheTotalsFollow()
+		{
+			FenmevelAccount act;
+			FenmevelDetail detail;
+			FenmevelBudget budget = MainForm.OneLineBudget(out act, out detail);
+			using (MainForm main = new MainForm(budget))
+			{
+				EditInWizard(main, "btnEditDef_Click", "gridEdit", "", "100");
+
+				Assert.Empty(budget.BudgetDefList);
+				Assert.Equal(0m, detail.Cost);
+				Assert.Equal(0m, budget.Topsheet.Cost);
+			}
+		}
 	}
 }
