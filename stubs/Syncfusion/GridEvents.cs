@@ -12,7 +12,7 @@ namespace Syncfusion.Windows.Forms.Grid
 	public enum GridSelectionFlags { None = 0, Row = 1, Column = 2, Cell = 4, AlphaBlend = 8 }
 	[Flags]
 	public enum GridResizeCellsBehavior { None = 0, ResizeSingle = 1 }
-	/// <summary>ClickOnCell: a click starts editing; PositionCaret: the caret goes where the click was.</summary>
+	/// <summary>ClickOnCell: a click starts editing, with the text selected; PositionCaret changes nothing here.</summary>
 	[Flags]
 	public enum GridCellActivateAction { None = 0, ClickOnCell = 1, PositionCaret = 2 }
 
