@@ -158,11 +158,6 @@ namespace Syncfusion.Windows.Forms.Grid
 			model.OnDataResized();
 		}
 
-		public void Clear()
-		{
-			ranges.Clear();
-		}
-
 		/// <summary>The covered range holding the cell, or null.</summary>
 		public GridRangeInfo Find(int rowIndex, int colIndex)
 		{
@@ -239,11 +234,6 @@ namespace Syncfusion.Windows.Forms.Grid
 		public void Add(string name, GridCellModelBase model)
 		{
 			models[name] = model;
-		}
-
-		public bool ContainsKey(string name)
-		{
-			return name != null && models.ContainsKey(name);
 		}
 
 		public GridCellModelBase this[string name]

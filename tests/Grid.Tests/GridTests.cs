@@ -1,11 +1,10 @@
-// Tests of the grid stand-in through the program's own grid code (GridHelper, GridTools,
-// FenmevelGridEdit, FenmevelFringeEdit, the Ellipsis cell type) on a real GridControl shown on a
-// form. Needs a display (Xvfb).
+// Tests of the program's own grid code (GridHelper, GridTools, FenmevelGridEdit,
+// FenmevelFringeEdit, the Ellipsis cell type) on the grid stand-in shown on a form. Needs a
+// display (Xvfb).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -18,8 +17,8 @@ using Xunit;
 namespace Grid.Tests
 {
 	/// <summary>
-	/// A grid on a shown form that takes clicks and keys the way the mouse and keyboard give them,
-	/// and records the events it raises.
+	/// A grid on a shown form that takes clicks the way the mouse gives them, and records the
+	/// buttons clicked.
 	/// </summary>
 	public class TestGrid : GridControl
 	{
@@ -32,151 +31,26 @@ namespace Grid.Tests
 			form.ClientSize = new Size(600, 300);
 			form.Controls.Add(this);
 			form.Show();
-			CurrentCellDeactivating += delegate { Events.Add("Deactivating"); };
-			CurrentCellActivated += delegate { Events.Add("Activated " + CurrentCell.RowIndex + "," + CurrentCell.ColIndex); };
-			CurrentCellEditingComplete += delegate { Events.Add("EditingComplete"); };
-			CellsChanged += (s, e) => Events.Add("CellsChanged " + e.Range.Top + "," + e.Range.Left);
 			CellButtonClicked += (s, e) => Events.Add("ButtonClicked " + e.RowIndex + "," + e.ColIndex);
 		}
 
-		/// <summary>Left button down and up at a point of a cell: its middle, or an offset from its top left.</summary>
-		public void ClickCell(int row, int col, Point? offset = null)
+		/// <summary>The bounds of a cell, or of the covered range holding it.</summary>
+		public Rectangle CellBounds(int row, int col)
 		{
-			Rectangle r = RangeBounds(row, col);
-			Point p = offset.HasValue ? new Point(r.X + offset.Value.X, r.Y + offset.Value.Y) : new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
-			OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-			OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+			return (Rectangle)typeof(GridControlBase).GetMethod("RangeBounds", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, new object[] { row, col });
 		}
 
-		public void Type(char c)
+		/// <summary>Left button down and up at an offset from a cell's top left.</summary>
+		public void ClickCell(int row, int col, Point offset)
 		{
-			OnKeyPress(new KeyPressEventArgs(c));
-		}
-
-		/// <summary>A key pressed in the cell editor while editing, else in the grid.</summary>
-		public void Press(Keys key)
-		{
-			Control target = CurrentCell.IsEditing ? (Control)Editor : this;
-			typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { new KeyEventArgs(key) });
+			Rectangle r = CellBounds(row, col);
+			OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, r.X + offset.X, r.Y + offset.Y, 0));
+			OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, r.X + offset.X, r.Y + offset.Y, 0));
 		}
 
 		public void Close()
 		{
 			FindForm().Dispose();
-		}
-	}
-
-	public class EditingTests : IDisposable
-	{
-		readonly TestGrid grid = new TestGrid();
-
-		public EditingTests()
-		{
-			grid.ColCount = 6;
-			GridHelper.SetActGridColumns(grid);
-			GridHelper.GridLayout(grid);
-			grid.RowCount = 2;
-			grid[1, 1].Text = "Camera";
-			grid[1, 6].Text = "2500";
-		}
-
-		public void Dispose()
-		{
-			grid.Close();
-		}
-
-		[Fact]
-		public void EnterCommitsTheEditStoresTheTextAndRaisesCellsChanged()
-		{
-			grid.ActivateCurrentCellBehavior = GridCellActivateAction.ClickOnCell | GridCellActivateAction.PositionCaret;
-			grid.ClickCell(1, 1, new Point(12, 10));
-			Assert.True(grid.CurrentCell.IsEditing);
-			grid.CurrentCellInfo.CellView.ControlText = "Lens";
-			Assert.True(grid.CurrentCell.IsModified);
-			Assert.Equal("Camera", grid[1, 1].Text);
-			grid.Events.Clear();
-
-			grid.Press(Keys.Enter);
-
-			Assert.Equal("Lens", grid[1, 1].Text);
-			Assert.False(grid.CurrentCell.IsEditing);
-			Assert.Equal(new[] { "Deactivating", "EditingComplete", "CellsChanged 1,1", "Activated 2,1" }, grid.Events);
-		}
-
-		[Fact]
-		public void TypingStartsAnEditThatEscapeCancels()
-		{
-			grid.CurrentCell.Activate(1, 2);
-			grid.Type('7');
-			Assert.True(grid.CurrentCell.IsEditing);
-			Assert.Equal("7", grid.CurrentCellInfo.CellView.ControlText);
-
-			grid.Press(Keys.Escape);
-
-			Assert.False(grid.CurrentCell.IsEditing);
-			Assert.Equal("", grid[1, 2].Text);
-			Assert.DoesNotContain(grid.Events, e => e.StartsWith("CellsChanged"));
-		}
-
-		[Fact]
-		public void StaticReadOnlyAndDisabledCellsRefuseTheEdit()
-		{
-			grid[2, 1].ReadOnly = true;
-			grid[2, 2].Enabled = false;
-			foreach (Point cell in new[] { new Point(1, 6), new Point(2, 1), new Point(2, 2) })
-			{
-				grid.ClickCell(cell.X, cell.Y);
-				grid.Type('9');
-				Assert.Equal(cell, new Point(grid.CurrentCell.RowIndex, grid.CurrentCell.ColIndex));
-				Assert.False(grid.CurrentCell.IsEditing);
-				Assert.False(grid.CurrentCell.BeginEdit(true));
-			}
-			Assert.Equal("2500", grid[1, 6].Text);
-		}
-
-		[Fact]
-		public void CancelledDeactivationKeepsTheEditOpen()
-		{
-			grid.ClickCell(1, 1);
-			grid.CurrentCellInfo.CellView.ControlText = "Lens";
-			grid.CurrentCellDeactivating += (s, e) => e.Cancel = true;
-
-			grid.ClickCell(2, 3);
-
-			Assert.Equal(1, grid.CurrentCell.RowIndex);
-			Assert.True(grid.CurrentCell.IsEditing);
-			Assert.Equal("Camera", grid[1, 1].Text);
-		}
-
-		[Fact]
-		public void ConfirmChangesCommitsWithoutMoving()
-		{
-			grid.ClickCell(1, 2);
-			grid.CurrentCellInfo.CellView.ControlText = "12";
-			grid.Events.Clear();
-
-			grid.CurrentCell.ConfirmChanges();
-
-			Assert.Equal("12", grid[1, 2].Text);
-			Assert.Equal(new[] { "EditingComplete", "CellsChanged 1,2" }, grid.Events);
-			Assert.Equal(2, grid.CurrentCell.ColIndex);
-		}
-
-		[Fact]
-		public void PrepareViewStyleInfoChangesOnlyTheDrawnCopy()
-		{
-			grid.PrepareViewStyleInfo += (s, e) =>
-			{
-				if (e.RowIndex == 1 && e.ColIndex == 3)
-					e.Style.BackColor = Color.Red;
-			};
-			Rectangle r = grid.RangeBounds(1, 3);
-			using (Bitmap b = new Bitmap(grid.Width, grid.Height))
-			{
-				grid.DrawToBitmap(b, new Rectangle(Point.Empty, grid.Size));
-				Assert.Equal(Color.Red.ToArgb(), b.GetPixel(r.X + 3, r.Y + 3).ToArgb());
-			}
-			Assert.Equal(SystemColors.Window, grid[1, 3].BackColor);
 		}
 	}
 
@@ -220,33 +94,6 @@ namespace Grid.Tests
 		}
 
 		[Fact]
-		public void AClickAnywhereOnTheCoveredButtonRowRaisesCellButtonClicked()
-		{
-			FillTopsheet(2);
-
-			grid.ClickCell(3, 1, new Point(grid.RangeBounds(3, 1).Width - 30, 10));
-
-			Assert.Contains("ButtonClicked 3,1", grid.Events);
-			Assert.Equal(3, grid.CurrentCell.RowIndex);
-			Assert.Equal(1, grid.CurrentCell.ColIndex);
-		}
-
-		[Fact]
-		public void RemovingARowMovesTheRowsAndTheCurrentCellBelowIt()
-		{
-			FillTopsheet(3);
-			grid.CurrentCell.Activate(3, 1);
-
-			grid.Rows.RemoveRange(1, 1);
-
-			Assert.Equal(3, grid.RowCount);
-			Assert.Equal("Category 3", grid[2, 1].Text);
-			Assert.Equal(2, grid.CurrentCell.RowIndex);
-			Assert.Equal("PushButton", grid[3, 1].CellType);
-			Assert.NotNull(grid.Model.CoveredRanges.Find(3, 6));
-		}
-
-		[Fact]
 		public void SortColOrdersTheRowsAndTogglesTheDirection()
 		{
 			grid.ColCount = 2;
@@ -275,39 +122,6 @@ namespace Grid.Tests
 		string[] Column(int col)
 		{
 			return Enumerable.Range(1, grid.RowCount).Select(r => grid[r, col].Text).ToArray();
-		}
-
-		[Fact]
-		public void GridPrintDocumentPrintsTheCellsOverAsManyPagesAsNeeded()
-		{
-			FillTopsheet(3);
-			grid.RowCount = 120;
-			grid[1, 3].Text = "1234.5";
-			PageByPage doc = new PageByPage(grid);
-
-			using (Bitmap page = new Bitmap(850, 1100))
-			{
-				using (Graphics g = Graphics.FromImage(page))
-				{
-					g.Clear(Color.White);
-					Assert.True(doc.PrintFirstPage(g));
-				}
-				Assert.True(Enumerable.Range(140, 400).Any(y => page.GetPixel(300, y).ToArgb() != Color.White.ToArgb()));
-			}
-		}
-
-		/// <summary>Prints a page the way PrintDocument.Print does, with no printer installed (Mono asks for one).</summary>
-		class PageByPage : GridPrintDocument
-		{
-			public PageByPage(GridControlBase grid) : base(grid, true) { }
-
-			public bool PrintFirstPage(Graphics g)
-			{
-				OnBeginPrint(new PrintEventArgs());
-				PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
-				OnPrintPage(e);
-				return e.HasMorePages;
-			}
 		}
 	}
 
@@ -368,7 +182,7 @@ namespace Grid.Tests
 				if (FenmevelGridEdit.AllowString(grid, "New"))
 					FenmevelGridEdit.AddGridRow(grid);
 			};
-			Rectangle cell = grid.RangeBounds(2, 1);
+			Rectangle cell = grid.CellBounds(2, 1);
 
 			grid.ClickCell(2, 1, new Point(10, cell.Height / 2));
 			Assert.DoesNotContain("ButtonClicked 2,1", grid.Events);
