@@ -49,9 +49,10 @@ namespace VelteVio.Library
             try
             {
                 // The parse uses the current culture, so the decimal separator follows the user's
-                // locale. Any string that parses as an int also parses as a double, so the IsInt
+                // locale; an exponent is allowed (1e3 is 1000), as the callers' decimal.Parse
+                // allows it. Any string that parses as an int also parses here, so the IsInt
                 // check afterwards adds nothing.
-                System.Convert.ToDouble(aNumStr);
+                System.Decimal.Parse(aNumStr, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands);
                 return true;
             }
             catch

@@ -135,7 +135,7 @@ namespace VelteVio.Classes
 									{
 										final = BudgetDefList.GetRateByName ( s );
 										if( final != null && final.Length > 0 )
-											dd.dRate		= Convert.ToDecimal ( final, CultureInfo.CurrentCulture );
+											dd.dRate		= decimal.Parse ( final, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture );
 										else
 											dd.dRate		= 0;
 
@@ -153,7 +153,7 @@ namespace VelteVio.Classes
 								{
 									final = BudgetDefList.GetRateByName ( s );
 									if( final != null && final.Length > 0 )
-										dd.dX			= Convert.ToDecimal ( final );
+										dd.dX			= decimal.Parse ( final, NumberStyles.Float | NumberStyles.AllowThousands );
 									else
 										dd.dX			= 0;
 								}
@@ -170,7 +170,7 @@ namespace VelteVio.Classes
 									{
 										final = BudgetDefList.GetRateByName ( s );
 										if( final != null && final.Length > 0 )
-											dd.dQ			= Convert.ToDecimal ( final );
+											dd.dQ			= decimal.Parse ( final, NumberStyles.Float | NumberStyles.AllowThousands );
 										else
 											dd.dQ			= 0;
 									}

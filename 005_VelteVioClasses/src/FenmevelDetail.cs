@@ -48,7 +48,7 @@ namespace VelteVio.Classes
 		/// </summary>
 		public void UpdateDefVal(string aDefName, string aNewRate)
 		{
-			decimal rate = Convert.ToDecimal(aNewRate, CultureInfo.CurrentCulture);
+			decimal rate = decimal.Parse(aNewRate, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture);
 			bool changed = false;
 			if(Utilities.IdenticalStrings(sQ, aDefName))
 			{ dQ = rate; changed = true; }

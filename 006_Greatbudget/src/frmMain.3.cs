@@ -506,12 +506,17 @@ namespace Greatbudget
 						((FenmevelCategory)treeNodeToEdit.Tag).listAct.RemoveAt(thisRow - 1);
 						tvBudget.SelectedNode.Nodes.RemoveAt(thisRow - 1);
 						((FenmevelCategory)treeNodeToEdit.Tag).UpdateTotal(); 
+						// the fringes are summed again too, as an edited detail line does
+						foreach (FenmevelFringe f in new ArrayList(((FenmevelCategory)treeNodeToEdit.Tag).listFringe))
+							((FenmevelCategory)treeNodeToEdit.Tag).SetFringe(f.Name);
 					}
 					if (thisType.ToString() == "VelteVio.Classes.FenmevelTopsheet")
 					{
 						((FenmevelCatgroup)treeNodeToEdit.Tag).listCat.RemoveAt(thisRow - 1);
 						tvBudget.SelectedNode.Nodes.RemoveAt(thisRow - 1);
 						((FenmevelCatgroup)treeNodeToEdit.Tag).UpdateTotal(); 
+						foreach (FenmevelFringe f in new ArrayList(((FenmevelCatgroup)treeNodeToEdit.Tag).listFringe))
+							((FenmevelCatgroup)treeNodeToEdit.Tag).SetFringe(f.Name);
 					}
 				}
 				catch

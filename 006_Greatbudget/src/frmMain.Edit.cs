@@ -76,7 +76,7 @@ namespace Greatbudget
 				s = myBudget.BudgetDefList.GetRateByName(s);
 			if (s == null || s.Length == 0)
 				return 0;
-			return Convert.ToDecimal(s, CultureInfo.CurrentCulture);
+			return decimal.Parse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture);
 		}
 
 		/// <summary>
@@ -201,8 +201,21 @@ namespace Greatbudget
 			MakeNewFenmevelGroup();
 		}
 
+		/// <summary>
+		/// Del is this item's shortcut: it removes a row only from the tree or the grid (not while a
+		/// cell is edited); a text box, or a cell's editor, deletes at the caret as the key does.
+		/// </summary>
 		private void miDelete_Click(object sender, System.EventArgs e)
 		{
+			TextBoxBase box = ActiveControl as TextBoxBase;
+			if (box != null && !box.ReadOnly)
+			{
+				if (box.SelectionLength == 0)
+					box.SelectionLength = 1;
+				box.SelectedText = "";
+			}
+			if (!tvBudget.Focused && !(gridMain.Focused && !gridMain.CurrentCell.IsEditing))
+				return;
 			int iRow = gridMain.CurrentCell.RowIndex;
 			if (iRow > 0 && iRow < gridMain.RowCount)
 				DeleteRow(iRow);

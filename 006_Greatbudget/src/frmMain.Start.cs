@@ -74,6 +74,7 @@ namespace Greatbudget
 			foreach (FenmevelCategory c in myBudget.Topsheet.listCat)
 				foreach (FenmevelAccount a in c.listAct)
 					a.UpdateTotal();
+			myBudget.SetInitialValues();
 
 			bIsChangingTreeNode = true;
 			tvBudget.Nodes.Clear();

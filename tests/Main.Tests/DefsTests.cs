@@ -35,10 +35,10 @@ namespace Main.Tests
 			GridControl defs = Get<GridControl>("lvDefs");
 			defs.CurrentCell.Activate(1, 2);
 			defs.CurrentCell.BeginEdit(false);
-			defs.CurrentCell.ControlText = "150";
+			defs.CurrentCell.ControlText = "1.5e2";
 			defs.CurrentCell.EndEdit();
 
-			Assert.Equal("150", budget.BudgetDefList.GetRateByName("Crew"));
+			Assert.Equal("1.5e2", budget.BudgetDefList.GetRateByName("Crew"));
 			Assert.Equal(300m, detail.Cost);
 			Assert.Equal(300m, budget.Topsheet.Cost);
 			Assert.Equal("300", Get<GridControl>("gridMain")[1, 6].Text);

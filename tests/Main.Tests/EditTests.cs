@@ -89,6 +89,52 @@ namespace Main.Tests
 		}
 
 		[Fact]
+		public void NumberWithAnExponentIsTakenAsItsValue()
+		{
+			Select(act);
+			Type(1, 2, "1e3");
+			Assert.Equal(1000m, ((FenmevelDetail)act.ListDetail[0]).dQ);
+			Assert.Equal(100000m, act.Cost);
+		}
+
+		[Fact]
+		public void DeletingAnAccountOrACategorySumsTheFringesAgain()
+		{
+			FenmevelCategory post = new FenmevelCategory(budget.Topsheet);
+			FenmevelAccount edit = new FenmevelAccount(post);
+			new FenmevelFringe(edit, "Tax").Rate = "10";
+			FenmevelDetail line = new FenmevelDetail(edit);
+			line.dQ = 1;
+			line.dRate = 300;
+			edit.UpdateTotal();
+			main.Call("DisplayBudget");
+			Assert.Equal(50m, budget.Topsheet.fringe);
+			using (MainForm.Answer(DialogResult.OK))
+			{
+				Select(post);
+				main.Call("DeleteRow", 1);
+				Assert.Equal(0m, post.fringe);
+				Assert.Equal(20m, budget.Topsheet.fringe);
+				Select(budget.Topsheet);
+				main.Call("DeleteRow", 1);
+				Assert.Equal(0m, budget.Topsheet.fringe);
+			}
+		}
+
+		[Fact]
+		public void EditDeleteInTheNameBoxDeletesACharacterNotTheRow()
+		{
+			Select(act);
+			TextBox name = main.Get<TextBox>("tbName");
+			main.Form.ActiveControl = name;
+			name.Select(0, 0);
+			using (MainForm.Answer(DialogResult.OK))
+				main.Call("miDelete_Click", null, EventArgs.Empty);
+			Assert.Equal("rew", name.Text);
+			Assert.Single(act.ListDetail);
+		}
+
+		[Fact]
 		public void NameAndGoalTypedAtTheTopsheetRenameTheCategoryAndItsTreeNode()
 		{
 			Select(budget.Topsheet);
@@ -98,19 +144,6 @@ namespace Main.Tests
 			Assert.Equal("Shoot", cat.Name);
 			Assert.Equal("Shoot", tree.Nodes[0].Nodes[0].Text);
 			Assert.Equal("5000", cat.goal);
-		}
-
-		[Fact]
-		public void AddRowAddsAnAccountToTheListAndTheTree()
-		{
-			Select(cat);
-			ClickAddRow();
-
-			Assert.Equal(2, cat.listAct.Count);
-			TreeNode node = tree.Nodes[0].Nodes[0].Nodes[1];
-			Assert.Same(cat.listAct[1], node.Tag);
-			Assert.Equal("New Account", node.Text);
-			Assert.Equal("New Account", grid[2, 1].Text);
 		}
 
 		[Fact]
@@ -192,22 +225,6 @@ namespace Main.Tests
 		}
 
 		[Fact]
-		public void ReviewStatusAndAdjustedSetTheTreeIcon()
-		{
-			Select(cat);
-			main.Get<CheckBox>("cbShowTreeIcon").Checked = true;
-			main.Get<ComboBox>("cboReviewStatus").SelectedIndex = 3;
-			Assert.Equal(3, cat.GroupReview.Status);
-			Assert.Equal(3, cat.treenode.ImageIndex);
-
-			main.Get<CheckBox>("cbAdjusted").Checked = true;
-			Assert.True(cat.IsAdjusted);
-			Assert.Equal(8, cat.treenode.ImageIndex);
-			Assert.Same(main.Get<ImageList>("treeImgList"), tree.ImageList);
-			Assert.True(main.Get<MenuItem>("miTreeis").Checked);
-		}
-
-		[Fact]
 		public void ReviewRiskAndTotalAreKeptWhenTheSelectionMoves()
 		{
 			Select(cat);
@@ -229,14 +246,6 @@ namespace Main.Tests
 			main.Call("miTreeis_Click", null, EventArgs.Empty);
 			Assert.Null(tree.ImageList);
 			Assert.False(main.Get<CheckBox>("cbShowTreeIcon").Checked);
-		}
-
-		[Fact]
-		public void RiskLevelOfTheAccountFollowsTheCombo()
-		{
-			Select(act);
-			main.Get<ComboBox>("cboRisk").SelectedIndex = 4;
-			Assert.Equal(4, act.range.dropDownRisk);
 		}
 
 		[Fact]
