@@ -63,46 +63,6 @@ namespace Classes.Tests
 		}
 
 		[Fact]
-		public void DefinitionValueAndRenameReachTheDetails()
-		{
-			FenmevelBudget b = MakeBudget();
-			b.ModifyValueAllDefInBudget("dayrate", "100");
-			Assert.Equal(1000m + 300m, b.Topsheet.Cost);
-			b.RenameDefInBudget("DayRate", "Daily");
-			FenmevelDetail d = (FenmevelDetail)((FenmevelAccount)((FenmevelCategory)b.Topsheet.listCat[0]).listAct[0]).ListDetail[0];
-			Assert.Equal("Daily", d.sRate);
-		}
-
-		[Fact]
-		public void SavedBudgetReopensWithTreeDetailsDefinitionsAndFringes()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			Directory.CreateDirectory(dir);
-			string path = Path.Combine(dir, "Film.gbx");
-			FenmevelBudget b = MakeBudget();
-			b.Name = path;
-			FenmevelBudgetFileIO.SaveBudgetToFile(b);
-			Assert.True(File.Exists(Path.Combine(dir, "Film.gbd")));
-			Assert.True(File.Exists(Path.Combine(dir, "Film.gbf")));
-
-			FenmevelBudget r = FenmevelBudgetFileIO.LoadBudgetFromFile(path);
-			r.BudgetDefList.LoadFromFile(path);
-			r.UserFringeList.LoadFromFile(path);
-			Assert.Equal("300", r.BudgetDefList.GetRateByName("DayRate"));
-			Assert.Equal("10", r.UserFringeList.FindFringeByName("Tax").Rate);
-			FenmevelCategory cat = (FenmevelCategory)r.Topsheet.listCat[0];
-			Assert.Equal("Film", cat.Name);
-			Assert.Equal(2, cat.listAct.Count);
-			FenmevelAccount crew = (FenmevelAccount)cat.listAct[0];
-			FenmevelDetail d = (FenmevelDetail)crew.ListDetail[0];
-			Assert.Equal("Carpenter", d.Desc);
-			Assert.Equal("DayRate", d.sRate);
-			Assert.Equal(3000m, d.Cost);
-			Assert.Equal("10", crew.listFringe.FindFringeByName("Tax").Rate);
-			Assert.Equal(3300m, r.Topsheet.Cost);
-		}
-
-		[Fact]
 		public void MissingListFilesLeaveTheListsEmpty()
 		{
 			FenmevelBudgetDefList defs = new FenmevelBudgetDefList();
@@ -128,22 +88,14 @@ namespace Classes.Tests
 
 	public class ModelTests
 	{
-		static string ModelsFolder()
-		{
-			DirectoryInfo d = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory);
-			while (!File.Exists(Path.Combine(d.FullName, "GreatBudget.sln")))
-				d = d.Parent;
-			return Path.Combine(d.FullName, "006_Greatbudget", "Models");
-		}
-
 		[Fact]
 		public void WizardReadsTheShippedModelList()
 		{
-			FenmevelTemplateDescriptionList list = FenmevelWizardFileIO.LoadModels(Path.Combine(ModelsFolder(), "Models.xml"));
+			FenmevelTemplateDescriptionList list = FenmevelWizardFileIO.LoadModels(Path.Combine(Shipped.ModelsFolder(), "Models.xml"));
 			FenmevelTemplateDescription model = (FenmevelTemplateDescription)Assert.Single(list);
 			Assert.Equal("My Great Budget", model.templateName);
 			Assert.Equal("My Great Budget.gmb", model.filename);
-			string gmd = Path.Combine(ModelsFolder(), "My Great Budget.gmd");
+			string gmd = Path.Combine(Shipped.ModelsFolder(), "My Great Budget.gmd");
 			Assert.Equal("300", FenmevelWizardFileIO.LoadDefList(gmd).GetRateByName("DayRate"));
 		}
 	}

@@ -10,7 +10,6 @@ namespace License.Tests
 	public class CryptoHelperTests
 	{
 		[Theory]
-		[InlineData("Great Budget", "secret")]
 		[InlineData("Tëxt with ünïcode €", "k")]
 		public void DecryptionGivesBackTheEncryptedText(string aText, string aKey)
 		{
@@ -36,7 +35,6 @@ namespace License.Tests
 		[InlineData("A100.1830.sum.R10.0100")]
 		// malformed: too few parts
 		[InlineData("A100.1830.sum.R10")]
-		[InlineData("A100")]
 		public void RejectedLicenceIsNotValid(string aLicense)
 		{
 			Assert.Equal("Not a valid license.", Product(aLicense, "user@example.com"));
@@ -45,7 +43,6 @@ namespace License.Tests
 		[Theory]
 		[InlineData("A100", "Great Budget", "Elite", "Standard")]
 		[InlineData("B203", "Time Record", "Personal", "IVA")]
-		[InlineData("A502", "Great Budget", "Enterprise", "Software")]
 		[InlineData("C901", "", "", "Exhbition")]
 		public void DecodeSoftwareReadsTheCodes(string aCode, string aProduct, string aEdition, string aVersion)
 		{

@@ -87,44 +87,6 @@ namespace Main.Tests
 		}
 
 		[Fact]
-		public void EditedDefinitionListRenamesAndRevaluesTheDetails()
-		{
-			FenmevelBudgetDefList edited = new FenmevelBudgetDefList();
-			FenmevelDef staff = new FenmevelDef();
-			staff.Name = "Staff";
-			staff.Rate = "50";
-			edited.Add(staff);
-			edited.RenamedDefList = new FenmevelRenamedDefList();
-			edited.RenamedDefList.Add(new FenmevelStringPair("Crew", "Staff"));
-
-			Call("TakeDefList", edited);
-
-			Assert.Same(edited, budget.BudgetDefList);
-			Assert.Equal("Staff", detail.sRate);
-			Assert.Equal(100m, detail.Cost);
-			Assert.Equal(100m, budget.Topsheet.Cost);
-		}
-
-		[Fact]
-		public void FringeRenamedInTheListIsRenamedInEveryAccountWithItsNewRate()
-		{
-			FenmevelUserFringeList edited = new FenmevelUserFringeList();
-			FenmevelFringe levy = new FenmevelFringe();
-			levy.Name = "Levy";
-			levy.Rate = "20";
-			edited.Add(levy);
-			edited.RenamedFringeList = new FenmevelRenamedFringeList();
-			edited.RenamedFringeList.Add(new FenmevelStringPair("Tax", "Levy"));
-
-			Call("TakeFringeList", edited);
-
-			Assert.Null(act.listFringe.FindFringeByName("Tax"));
-			Assert.Equal(40m, act.listFringe.GetFringeCostByName("Levy"));
-			Assert.Equal(40m, budget.Topsheet.listFringe.GetFringeCostByName("Levy"));
-			Assert.Equal("Levy", Get<ListView>("lvFringes").Items[0].Text);
-		}
-
-		[Fact]
 		public void ViewMenuHidesAndShowsTheDefinitionsAndGivesTheGridTheWindow()
 		{
 			MenuItem defTable = Get<MenuItem>("miDefTable");

@@ -16,22 +16,14 @@ namespace Main.Tests
 	{
 		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic;
 
-		static string ModelsFolder()
-		{
-			DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-			while (!File.Exists(Path.Combine(d.FullName, "GreatBudget.sln")))
-				d = d.Parent;
-			return Path.Combine(d.FullName, "006_Greatbudget", "Models");
-		}
-
 		/// <summary>
 		/// What StartNewBudget gets from the wizard's Finish on the shipped model, through the
 		/// wizard's own loading code (the dialog itself is left out).
 		/// </summary>
 		static FenmevelBudget BudgetFromShippedModel()
 		{
-			typeof(FenmevelWizard).GetField("m_ModelPath", Members).SetValue(null, ModelsFolder());
-			FenmevelWizardFileIO.ModelPath = ModelsFolder();
+			typeof(FenmevelWizard).GetField("m_ModelPath", Members).SetValue(null, Shipped.ModelsFolder());
+			FenmevelWizardFileIO.ModelPath = Shipped.ModelsFolder();
 			using (frmWizard wizard = new frmWizard())
 			{
 				typeof(frmWizard).GetField("m_modelName", Members).SetValue(wizard, "My Great Budget");

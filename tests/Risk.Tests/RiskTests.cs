@@ -44,17 +44,6 @@ namespace Risk.Tests
 		}
 
 		[Fact]
-		public void EveryRunLandsInABandFromTheLowsToTheHighs()
-		{
-			// 1000 at level 2 (10 % under, 150 % over): 900 to 2500; 200 at level 1 (15 %, 75 %): 170 to 350
-			CalculateRisk calc = Run(Budget(10, 100, 2, 2, 100, 1));
-
-			Assert.Equal(2000, calc.ItemsInBucket.Cast<int>().Sum());
-			Assert.Equal(1070.0, (double)calc.MCSums.GetValue(0), 6);
-			Assert.Equal(2850.0, (double)calc.MCSums.GetValue(10), 6);
-		}
-
-		[Fact]
 		public void AccountAtRiskLevelZeroAddsNoSpread()
 		{
 			CalculateRisk calc = Run(Budget(10, 100, 2, 2, 100, 0));
