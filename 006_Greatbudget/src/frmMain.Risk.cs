@@ -1,8 +1,3 @@
-using System;
-using System.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid;
-using VelteVio.Classes;
-using VelteVio.Library;
 using VelteVio.Risk;
 
 namespace Greatbudget

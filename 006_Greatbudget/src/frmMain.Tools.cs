@@ -1,8 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using VelteVio.Classes;
@@ -75,9 +75,10 @@ namespace Greatbudget
 				return;
 			}
 			string text = ebDescription.Text;
+			string replacement;
 			foreach (KeyValuePair<string, string[]> word in unknown)
 			{
-				DialogResult result = AskSpelling(word.Key, word.Value, out string replacement);
+				DialogResult result = AskSpelling(word.Key, word.Value, out replacement);
 				if (result == DialogResult.Cancel)
 					break;
 				if (result == DialogResult.OK)
@@ -93,9 +94,21 @@ namespace Greatbudget
 		private static List<KeyValuePair<string, string[]>> FindUnknownWords(WordList aDictionary, string aText)
 		{
 			List<KeyValuePair<string, string[]>> unknown = new List<KeyValuePair<string, string[]>>();
+			ArrayList found = new ArrayList();
 			foreach (Match m in Regex.Matches(aText, @"\p{L}+('\p{L}+)*"))
-				if (!aDictionary.Check(m.Value) && !unknown.Any(u => u.Key == m.Value))
-					unknown.Add(new KeyValuePair<string, string[]>(m.Value, aDictionary.Suggest(m.Value).Take(5).ToArray()));
+			{
+				if (aDictionary.Check(m.Value) || found.Contains(m.Value))
+					continue;
+				found.Add(m.Value);
+				ArrayList suggestions = new ArrayList();
+				foreach (string suggestion in aDictionary.Suggest(m.Value))
+				{
+					suggestions.Add(suggestion);
+					if (suggestions.Count == 5)
+						break;
+				}
+				unknown.Add(new KeyValuePair<string, string[]>(m.Value, (string[])suggestions.ToArray(typeof(string))));
+			}
 			return unknown;
 		}
 
