@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -68,7 +67,7 @@ namespace Greatbudget
 				MessageBox.Show("The dictionary can't be read: " + ex.Message, "Spell Checker");
 				return;
 			}
-			List<KeyValuePair<string, string[]>> unknown = FindUnknownWords(dictionary, ebDescription.Text);
+			ArrayList unknown = FindUnknownWords(dictionary, ebDescription.Text);
 			if (unknown.Count == 0)
 			{
 				MessageBox.Show("Every word of the description is spelled correctly.", "Spell Checker");
@@ -76,24 +75,25 @@ namespace Greatbudget
 			}
 			string text = ebDescription.Text;
 			string replacement;
-			foreach (KeyValuePair<string, string[]> word in unknown)
+			foreach (DictionaryEntry word in unknown)
 			{
-				DialogResult result = AskSpelling(word.Key, word.Value, out replacement);
+				DialogResult result = AskSpelling((string)word.Key, (string[])word.Value, out replacement);
 				if (result == DialogResult.Cancel)
 					break;
 				if (result == DialogResult.OK)
-					text = Regex.Replace(text, @"\b" + Regex.Escape(word.Key) + @"\b", replacement);
+					text = Regex.Replace(text, @"\b" + Regex.Escape((string)word.Key) + @"\b", replacement);
 			}
 			ebDescription.Text = text;
 			ebDescription_Leave(sender, e);
 		}
 
 		/// <summary>
-		/// The words of aText that aDictionary doesn't know, each once, with its first suggestions.
+		/// The words of aText that aDictionary doesn't know, each once (the key) with its first
+		/// suggestions (the value).
 		/// </summary>
-		private static List<KeyValuePair<string, string[]>> FindUnknownWords(WordList aDictionary, string aText)
+		private static ArrayList FindUnknownWords(WordList aDictionary, string aText)
 		{
-			List<KeyValuePair<string, string[]>> unknown = new List<KeyValuePair<string, string[]>>();
+			ArrayList unknown = new ArrayList();
 			ArrayList found = new ArrayList();
 			foreach (Match m in Regex.Matches(aText, @"\p{L}+('\p{L}+)*"))
 			{
@@ -107,7 +107,7 @@ namespace Greatbudget
 					if (suggestions.Count == 5)
 						break;
 				}
-				unknown.Add(new KeyValuePair<string, string[]>(m.Value, (string[])suggestions.ToArray(typeof(string))));
+				unknown.Add(new DictionaryEntry(m.Value, (string[])suggestions.ToArray(typeof(string))));
 			}
 			return unknown;
 		}
