@@ -48,11 +48,9 @@ namespace VelteVio.Library
         {			        
             try
             {
-                // The parse uses the current culture, so the decimal separator follows the user's
-                // locale; an exponent is allowed (1e3 is 1000), as the callers' decimal.Parse
-                // allows it. Any string that parses as an int also parses here, so the IsInt
-                // check afterwards adds nothing.
-                System.Decimal.Parse(aNumStr, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands);
+                // A number is what ToNumber converts. Any string that parses as an int also parses
+                // here, so the IsInt check afterwards adds nothing.
+                ToNumber(aNumStr);
                 return true;
             }
             catch
@@ -61,6 +59,14 @@ namespace VelteVio.Library
             }
 
         }			
+        /// <summary>
+        /// The number aNumStr stands for, read in the current culture, so the decimal separator
+        /// follows the user's locale; an exponent is allowed (1e3 is 1000).
+        /// </summary>
+        public static decimal ToNumber(string aNumStr)
+        {
+            return Decimal.Parse(aNumStr, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands);
+        }
         public static bool IsNumber(string aNumStr)
         {
             if (IsFloat(aNumStr))

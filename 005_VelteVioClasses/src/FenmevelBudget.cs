@@ -135,7 +135,7 @@ namespace VelteVio.Classes
 									{
 										final = BudgetDefList.GetRateByName ( s );
 										if( final != null && final.Length > 0 )
-											dd.dRate		= decimal.Parse ( final, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture );
+											dd.dRate		= Library.Utilities.ToNumber ( final );
 										else
 											dd.dRate		= 0;
 
@@ -153,7 +153,7 @@ namespace VelteVio.Classes
 								{
 									final = BudgetDefList.GetRateByName ( s );
 									if( final != null && final.Length > 0 )
-										dd.dX			= decimal.Parse ( final, NumberStyles.Float | NumberStyles.AllowThousands );
+										dd.dX			= Library.Utilities.ToNumber ( final );
 									else
 										dd.dX			= 0;
 								}
@@ -170,7 +170,7 @@ namespace VelteVio.Classes
 									{
 										final = BudgetDefList.GetRateByName ( s );
 										if( final != null && final.Length > 0 )
-											dd.dQ			= decimal.Parse ( final, NumberStyles.Float | NumberStyles.AllowThousands );
+											dd.dQ			= Library.Utilities.ToNumber ( final );
 										else
 											dd.dQ			= 0;
 									}

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using VelteVio.Library;
 
 namespace VelteVio.Classes
@@ -48,7 +47,7 @@ namespace VelteVio.Classes
 		/// </summary>
 		public void UpdateDefVal(string aDefName, string aNewRate)
 		{
-			decimal rate = decimal.Parse(aNewRate, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture);
+			decimal rate = Utilities.ToNumber(aNewRate);
 			bool changed = false;
 			if(Utilities.IdenticalStrings(sQ, aDefName))
 			{ dQ = rate; changed = true; }

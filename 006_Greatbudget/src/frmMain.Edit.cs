@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using VelteVio.Classes;
@@ -76,7 +75,7 @@ namespace Greatbudget
 				s = myBudget.BudgetDefList.GetRateByName(s);
 			if (s == null || s.Length == 0)
 				return 0;
-			return decimal.Parse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture);
+			return Utilities.ToNumber(s);
 		}
 
 		/// <summary>
