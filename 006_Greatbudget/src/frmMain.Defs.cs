@@ -173,10 +173,7 @@ namespace Greatbudget
 					myBudget.RenameDefInBudget(p.oldString, p.newString);
 			// Done once: the next edit records its own renames.
 			aList.RenamedDefList = null;
-			myBudget.CleanUnusedDefs();
-			foreach (FenmevelCategory c in myBudget.Topsheet.listCat)
-				foreach (FenmevelAccount a in c.listAct)
-					a.UpdateTotal();
+			TotalBudget();
 			UpdateUserDefPanel();
 			SetGrid(treeNodeToEdit);
 			SetPropertyPanel(treeNodeToEdit);

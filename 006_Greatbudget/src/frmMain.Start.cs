@@ -63,6 +63,18 @@ namespace Greatbudget
 		}
 
 		/// <summary>
+		/// Gives each detail the value of the definition it names (0 for a name no longer defined)
+		/// and totals every account; files keep only the topsheet total.
+		/// </summary>
+		private void TotalBudget()
+		{
+			myBudget.CleanUnusedDefs();
+			foreach (FenmevelCategory c in myBudget.Topsheet.listCat)
+				foreach (FenmevelAccount a in c.listAct)
+					a.UpdateTotal();
+		}
+
+		/// <summary>
 		/// Totals every account (files keep only the topsheet total), then fills the tree, the
 		/// definitions grid, the fringe list, the grid and the property panel.
 		/// </summary>
@@ -70,10 +82,7 @@ namespace Greatbudget
 		{
 			// Under Mono the splash's thread would take the X events the tree waits for.
 			CloseSplash();
-			myBudget.CleanUnusedDefs();
-			foreach (FenmevelCategory c in myBudget.Topsheet.listCat)
-				foreach (FenmevelAccount a in c.listAct)
-					a.UpdateTotal();
+			TotalBudget();
 			myBudget.SetInitialValues();
 
 			bIsChangingTreeNode = true;
