@@ -139,7 +139,11 @@ namespace VelteVio.versionManager
 		/// </summary>
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
-			if (m_tbName.Text != "")
+			// the name as it is saved: the budget's Name, which ends at the first '.'; versions.xml
+			// drops a name of blanks when it is read back
+			FenmevelBudget named = new FenmevelBudget();
+			named.Name = m_tbName.Text;
+			if (named.Name.Trim() != "")
 				DialogResult = DialogResult.OK;
 		}
 

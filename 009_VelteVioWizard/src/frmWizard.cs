@@ -1321,7 +1321,6 @@ namespace VelteVio.Wizard
 				{
 					lbModel.Enabled = true;
 					lbModel.SelectedIndex = 0;
-					tcWiz.SelectedIndex = 0;
 				}
 				else
 				{
@@ -1339,8 +1338,11 @@ namespace VelteVio.Wizard
 				btnNext.Enabled = false;
 				btnFinish.Enabled = false;
 			}
-			// Maximum corresponds to page 0; see SetPage.
-			trackBarTab.Value = trackBarTab.Maximum;
+			// The track bar follows the page chosen above (Maximum is page 0, Maximum - 1 model
+			// choice; see SetPage), with SetPage detached so that page stays.
+			trackBarTab.ValueChanged -= new EventHandler(trackBarTab_ValueChanged);
+			trackBarTab.Value = trackBarTab.Maximum - (tcWiz.SelectedIndex == 1 ? 1 : 0);
+			trackBarTab.ValueChanged += new EventHandler(trackBarTab_ValueChanged);
 			SetBottomButtons();
 			// ShowDialog blocks until the form closes. Only Finish sets bKeepTemplate, so any
 			// other way out drops the budget (not through CancelWizard: its Close would dispose

@@ -84,6 +84,41 @@ namespace Main.Tests
 			Assert.Equal(new object[] { "tabPage6" }, shown.ToArray());
 		}
 
+		/// <summary>
+		/// "Modify this model" on the model page builds the budget; the next run opens at model
+		/// choice, and the run after that at the start again.
+		/// </summary>
+		[Fact]
+		public void AfterModifyThisModelTheNextWizardOpensAtTheModelPage()
+		{
+			new FenmevelWizard();
+			FenmevelRegistry registry = new FenmevelRegistry();
+			registry.pathToTemplate = Shipped.ModelsFolder();
+			FenmevelWizard.TemplateList = null;
+			Play(delegate(Form wizard)
+			{
+				Field<Button>(wizard, "btnNext").PerformClick();
+				Field<Button>(wizard, "btnModifyThisModel").PerformClick();
+			});
+			Assert.NotNull(FenmevelWizard.StartWizardDialog(registry));
+			FenmevelWizard.CloseWizardWaitMessage();
+
+			ArrayList shown = new ArrayList();
+			for (int run = 0; run < 2; run++)
+			{
+				Play(delegate(Form wizard)
+				{
+					foreach (TabPage page in Field<TabControl>(wizard, "tcWiz").TabPages)
+						if (page.Visible)
+							shown.Add(page.Name);
+					shown.Add(Field<TrackBar>(wizard, "trackBarTab").Value);
+					Field<Button>(wizard, "btnCancel").PerformClick();
+				});
+				Assert.Null(FenmevelWizard.StartWizardDialog(registry));
+			}
+			Assert.Equal(new object[] { "tabPage2", 3, "tabPage1", 4 }, shown.ToArray());
+		}
+
 		[Fact]
 		public void EditedDefinitionsComeBackWithTheirRenamesAndReachTheDetails()
 		{

@@ -44,11 +44,11 @@ namespace Snapshot.Tests
 		}
 
 		[Fact]
-		public void SaveWithAnEmptyNameStaysOpenAndSavesNothing()
+		public void SaveWithANameThatIsSavedAsEmptyStaysOpenAndSavesNothing()
 		{
 			helper.SaveVersion(budget, "", dir, budget.Name);
 			FormversionManager form = new FormversionManager(dir);
-			// Save with the name emptied must leave the dialog open (no result yet)
+			// Save with a name that the budget's Name cuts to nothing must leave the dialog open (no result yet)
 			DialogResult afterSave = DialogResult.OK;
 			form.Shown += delegate
 			{
@@ -56,7 +56,7 @@ namespace Snapshot.Tests
 				afterSave = form.DialogResult;
 				form.CancelButton.PerformClick();
 			};
-			form.ShowSaveTab(budget, "");
+			form.ShowSaveTab(budget, ".v2");
 
 			Assert.Equal(DialogResult.None, afterSave);
 			Assert.Equal("Home", ((versionDescription)Assert.Single(helper.versionList(dir))).name);
