@@ -84,6 +84,29 @@ namespace Main.Tests
 			}
 		}
 
+		/// <summary>
+		/// Help > Contents hands Mono's help viewer (MONO_HELP_VIEWER, here a script that records
+		/// what it is handed) the help file, which the build put beside the exe.
+		/// </summary>
+		[Fact]
+		public void HelpContentsOpensTheHelpFileBesideTheExe()
+		{
+			string viewer = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			File.WriteAllText(viewer, "#!/bin/sh\necho \"$*\" > \"$0.tmp\" && mv \"$0.tmp\" \"$0.handed\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+			using (MainForm main = new MainForm(new FenmevelBudget()))
+			{
+				main.Get<FenmevelRegistry>("myRegistry").pathToHelpFile = Path.GetDirectoryName(typeof(frmMain).Assembly.Location);
+				main.Call("miContents_Click", null, EventArgs.Empty);
+			}
+			for (int wait = 0; wait < 100 && !File.Exists(viewer + ".handed"); wait++)
+				System.Threading.Thread.Sleep(100);
+			string handed = File.ReadAllText(viewer + ".handed").Trim().Replace('\\', '/');
+			Assert.EndsWith("/Great Budget.chm", handed);
+			Assert.True(File.Exists(handed), handed);
+		}
+
 		[Fact]
 		public void OpenThisBudgetLoadsASavedBudgetWithItsLists()
 		{
