@@ -1313,6 +1313,8 @@ namespace VelteVio.Wizard
 			m_helpFilePath = aHelpFilePath;
 			bKeepTemplate = false;
 			bFullWizard = true;
+			// The buttons follow the page chosen above; the branches below may change them.
+			SetBottomButtons();
 			myModelList = FenmevelWizard.TemplateList;
 			if(myModelList != null)
 			{
@@ -1339,11 +1341,11 @@ namespace VelteVio.Wizard
 				btnFinish.Enabled = false;
 			}
 			// The track bar follows the page chosen above (Maximum is page 0, Maximum - 1 model
-			// choice; see SetPage), with SetPage detached so that page stays.
+			// choice; see SetPage; the model list editor returns to model choice), with SetPage
+			// detached so that page stays.
 			trackBarTab.ValueChanged -= new EventHandler(trackBarTab_ValueChanged);
-			trackBarTab.Value = trackBarTab.Maximum - (tcWiz.SelectedIndex == 1 ? 1 : 0);
+			trackBarTab.Value = trackBarTab.Maximum - (tcWiz.SelectedIndex == 0 ? 0 : 1);
 			trackBarTab.ValueChanged += new EventHandler(trackBarTab_ValueChanged);
-			SetBottomButtons();
 			// ShowDialog blocks until the form closes. Only Finish sets bKeepTemplate, so any
 			// other way out drops the budget (not through CancelWizard: its Close would dispose
 			// this form, which FenmevelWizard reuses, as Mono has destroyed its handle).

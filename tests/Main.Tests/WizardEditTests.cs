@@ -119,6 +119,31 @@ namespace Main.Tests
 			Assert.Equal(new object[] { "tabPage2", 3, "tabPage1", 4 }, shown.ToArray());
 		}
 
+		/// <summary>
+		/// With no models listed the wizard opens on the model list editor, Back and Finish off;
+		/// Cancel there goes to model choice.
+		/// </summary>
+		[Fact]
+		public void WithNoModelsListedTheWizardOpensOnTheListEditorAndCancelGoesToModelChoice()
+		{
+			new FenmevelWizard();
+			FenmevelWizardFileIO.ModelPath = Shipped.ModelsFolder();
+			FenmevelWizard.TemplateList = new FenmevelTemplateDescriptionList();
+			ArrayList shown = new ArrayList();
+			Play(delegate(Form wizard)
+			{
+				TabControl pages = Field<TabControl>(wizard, "tcWiz");
+				shown.Add(pages.SelectedTab.Name);
+				shown.Add(Field<Button>(wizard, "btnBack").Enabled);
+				shown.Add(Field<Button>(wizard, "btnFinish").Enabled);
+				Field<Button>(wizard, "btnCancel").PerformClick();
+				shown.Add(pages.SelectedTab.Name);
+				Field<Button>(wizard, "btnCancel").PerformClick();
+			});
+			Assert.Null(FenmevelWizard.StartWizardDialog(new FenmevelRegistry()));
+			Assert.Equal(new object[] { "tabPage8", false, false, "tabPage2" }, shown.ToArray());
+		}
+
 		[Fact]
 		public void EditedDefinitionsComeBackWithTheirRenamesAndReachTheDetails()
 		{
