@@ -13,8 +13,9 @@ namespace Greatbudget {
 		/// </summary>
 		public static DataSet CreateDataSet(string aFullPath) {
 			DataSet ds = new DataSet();
+			System.IO.FileStream stream = null;
 			try {
-				System.IO.FileStream stream = new System.IO.FileStream(aFullPath,
+				stream = new System.IO.FileStream(aFullPath,
 				                                                       System.IO.FileMode.Open);
 				System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(stream);
 				// External resolution is turned off, so a DTD or entity reference in the file is
@@ -34,8 +35,11 @@ namespace Greatbudget {
 				}
 			} catch (Exception) {
 				// Any failure (missing file, locked file, malformed XML) yields null rather than
-				// an exception; the stream is then left for finalization.
+				// an exception; the stream is closed all the same.
 				ds = null;
+			} finally {
+				if (stream != null)
+					stream.Close();
 			}
 			return ds;
 		}
@@ -45,8 +49,9 @@ namespace Greatbudget {
 		/// </summary>
 		public static DataSet CreateFringeDataSet(string aFullPath) {
 			DataSet ds = new DataSet();
+			System.IO.FileStream stream = null;
 			try {
-				System.IO.FileStream stream = new System.IO.FileStream(aFullPath,
+				stream = new System.IO.FileStream(aFullPath,
 				                                                       System.IO.FileMode.Open);
 				System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(stream);
 				xmlReader.XmlResolver = null;
@@ -67,6 +72,9 @@ namespace Greatbudget {
 				}
 			} catch (Exception) {
 				ds = null;
+			} finally {
+				if (stream != null)
+					stream.Close();
 			}
 			return ds;
 		}
@@ -128,6 +136,7 @@ namespace Greatbudget {
 					catch { destinationPath = null; }
 				}
 			}
+			reportDoc.Close();
 			return destinationPath;
 		}
 
@@ -170,6 +179,7 @@ namespace Greatbudget {
 					catch { destinationPath = null; }
 				}
 			}
+			reportDoc.Close();
 			return destinationPath;
 		}
 

@@ -100,7 +100,7 @@ namespace Greatbudget
       {
         // Keeps the splash up for at least kMinAmountOfSplashTime_ms before the wizard opens. The
         // check is repeated every 125 ms rather than with one long sleep.
-        while (splash.GetUpMilliseconds()< kMinAmountOfSplashTime_ms)
+        while (splash != null && splash.GetUpMilliseconds()< kMinAmountOfSplashTime_ms)
         {
           Thread.Sleep(125);
         }
@@ -343,8 +343,7 @@ namespace Greatbudget
         // try to save the file
         try
         {
-          // If ShowDialog throws, the catch clears FileName and shows the dialog once more. That
-          // second attempt skips UpdateModelXML even when saving a model file.
+          // If ShowDialog throws, the catch clears FileName and shows the dialog once more.
           if(saveFileDialog1.ShowDialog() == DialogResult.OK )
           {
             // The chosen path becomes the budget's Name, and that full path is then shown as the
@@ -397,6 +396,10 @@ namespace Greatbudget
                 {
                   g.Name = tvBudget.Nodes[0].Text;
                 }
+              }
+              if (Utilities.FileType == GBFileType.ModelFile)
+              {
+                FenmevelWizardFileIO.UpdateModelXML(myBudget, myRegistry.pathToTemplate);
               }
             }
             catch
@@ -616,6 +619,8 @@ namespace Greatbudget
           FenmevelBudget budget = (FenmevelBudget) aNode.Tag;
           // hide the grid and show the empty base form
           gridMain.Visible = false;
+          pictureBoxBackground.Visible = true;
+          return;
         }
         //  if it is not hide the empty base form and continue
         else

@@ -274,6 +274,8 @@ namespace Greatbudget
 					PrintPreviewDialog dlg = new PrintPreviewDialog();
 					dlg.Document = doc;
 					dlg.ShowDialog();
+					dlg.Dispose();
+					doc.Dispose();
 					statusBarPanel1.Text = "Ready";
 				}
 				catch (Exception e)
@@ -554,8 +556,7 @@ namespace Greatbudget
 						item.Tag = node;
 					}
 				}
-				// foundList is read here whether or not it was null above.
-				if (foundList.Count == 0)
+				if (foundList == null || foundList.Count == 0)
 				{
 					lblNoItemsFound.Visible = true;
 				}

@@ -100,6 +100,15 @@ namespace CrystalDecisions.CrystalReports.Engine
 			File.WriteAllText(dest.DiskFileName, sb.ToString(), Encoding.UTF8);
 		}
 
+		/// <summary>
+		/// Lets go of the layout and the data; the stand-in holds nothing else.
+		/// </summary>
+		public void Close()
+		{
+			FileName = null;
+			DataSource = null;
+		}
+
 		static string Encode(string s)
 		{
 			return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
