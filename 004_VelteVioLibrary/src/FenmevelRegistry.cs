@@ -16,7 +16,7 @@ namespace VelteVio.Library
 		private const String AP = "CRIMS";
 		private const string APTYPE = "Elite";
 		private const String UserPath = "Software\\Great Budget";
-		private const String tbUserPath = @"Software\Great Budget\CRIMS\Elite";
+		private const String tbUserPath = @"Software\Great Budget\CRIMS\Elite\Path";
 		private const String pathWizardSettings = @"\Wizard";
 		//Window Parameters
 		public int windowHeight;
@@ -113,9 +113,8 @@ namespace VelteVio.Library
 		}
 		protected void setPathToHelpFile(String aStr)
 		{
-			// This changes only the in-memory value and writes nothing to the registry, which is
-			// also true of the report, budgets and exe setters below.
 			FPathToHelpFile = aStr;
+			SetProgramRegistryValues(FPathToExe);
 		}
 		
 		protected String getPathToReport()
@@ -125,6 +124,7 @@ namespace VelteVio.Library
 		protected void setPathToReport(String aStr)
 		{
 			FPathToReport = aStr;
+			SetProgramRegistryValues(FPathToExe);
 		}		
 		
 		protected String getPathToMyBudgets()
@@ -134,6 +134,7 @@ namespace VelteVio.Library
 		protected void setPathToMyBudgets(String aStr)
 		{
 			FPathToMyBudgets = aStr;
+			SetProgramRegistryValues(FPathToExe);
 		}		
 		protected String getPathToExe()
 		{
@@ -142,6 +143,7 @@ namespace VelteVio.Library
 		protected void setPathToExe(String aStr)
 		{
 			FPathToExe = aStr;
+			SetProgramRegistryValues(FPathToExe);
 		}
 		
 		public string pathToTemplate
@@ -178,17 +180,15 @@ namespace VelteVio.Library
 		}
 		private void LoadProgramRegistryValues()
 		{
-			// APNAME is resolved against the current working directory, not the assembly location,
-			// so a different start folder gives a different folder here.
-			String pathToEXE = Path.GetDirectoryName(Path.GetFullPath(APNAME));
+			// The exe's folder, whatever folder the program is started in.
+			String pathToEXE = Path.GetDirectoryName(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, APNAME));
 			// The lookup uses the subkey name "path". Registry key names ignore case, so this is
 			// the same key that SetProgramRegistryValues creates as "Path".
 			RegistryKey baseRegistryKey = Registry.CurrentUser.OpenSubKey(UserPath+@"\"+AP+@"\"+APTYPE+@"\path");
 			if (baseRegistryKey == null)
 			{
 				// On first run all the path fields are still null, so this mainly stores the exe
-				// folder. The reopen below uses tbUserPath, the parent key, which does not hold
-				// these values.
+				// folder; the fallbacks below fill in the rest of tbUserPath, the Path key.
 				SetProgramRegistryValues(pathToEXE);
 				baseRegistryKey = Registry.CurrentUser.OpenSubKey(tbUserPath);
 			}
@@ -200,14 +200,14 @@ namespace VelteVio.Library
 				{
 					aStr = (String)baseRegistryKey.GetValue("Template");
 					// A missing or empty value falls back to a folder beside the exe, and that
-					// fallback is written into tbUserPath. For example, an exe in C:\App gives
-					// C:\App\Models.
+					// fallback is written into tbUserPath, where the next start reads it. For
+					// example, an exe in C:\App gives C:\App\Models.
 					if ((aStr != null) && (aStr != ""))
 						FPathToTemplate = aStr;
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME))+@"\Models";
+						aStr2 = pathToEXE+@"\Models";
 						reg.SetValue("Template",aStr2);
 						FPathToTemplate = aStr2;								
 					}
@@ -217,7 +217,7 @@ namespace VelteVio.Library
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME));
+						aStr2 = pathToEXE;
 						reg.SetValue("HelpFile",aStr2);
 						FPathToHelpFile = aStr2;								
 					}
@@ -227,7 +227,7 @@ namespace VelteVio.Library
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME))+@"\Report";
+						aStr2 = pathToEXE+@"\Report";
 						reg.SetValue("Report",aStr2);
 						FPathToReport = aStr2;								
 					}
@@ -237,7 +237,7 @@ namespace VelteVio.Library
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME))+@"\My Budgets";
+						aStr2 = pathToEXE+@"\My Budgets";
 						reg.SetValue("MyBudgets",aStr2);
 						FPathToMyBudgets = aStr2;								
 					}
@@ -247,7 +247,7 @@ namespace VelteVio.Library
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME));
+						aStr2 = pathToEXE;
 						reg.SetValue("Exe",aStr2);
 						FPathToExe = aStr2;								
 					}
@@ -463,10 +463,10 @@ namespace VelteVio.Library
 			try
 			{
 				RegistryKey reg = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+@"\Path");
-				reg.SetValue("Template",FPathToTemplate);
-				reg.SetValue("HelpFile",FPathToHelpFile);
-				reg.SetValue("MyBudgets",FPathToMyBudgets);
-				reg.SetValue("Report",FPathToReport);
+				reg.SetValue("Template",FPathToTemplate ?? "");
+				reg.SetValue("HelpFile",FPathToHelpFile ?? "");
+				reg.SetValue("MyBudgets",FPathToMyBudgets ?? "");
+				reg.SetValue("Report",FPathToReport ?? "");
 				reg.SetValue("Exe",exePath);
 			}
 			catch

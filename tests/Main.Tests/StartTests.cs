@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Greatbudget;
+using Microsoft.Win32;
 using VelteVio.Classes;
 using VelteVio.Library;
 using VelteVio.Wizard;
@@ -81,6 +82,27 @@ namespace Main.Tests
 				Assert.Equal(0, MainForm.Answered);
 				Assert.Null(main.Get<FenmevelBudget>("myBudget"));
 				Assert.Empty(main.Get<TreeView>("tvBudget").Nodes);
+			}
+		}
+
+		/// <summary>
+		/// A first start from another folder finds the models beside the exe (the test assembly's
+		/// folder, where the build puts Models/ as beside Greatbudget.exe).
+		/// </summary>
+		[Fact]
+		public void AStartFromAnotherFolderFindsTheModelsBesideTheExe()
+		{
+			Registry.CurrentUser.DeleteSubKeyTree(@"Software\Great Budget\CRIMS\Elite\Path", false);
+			string start = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = Path.GetTempPath();
+			try
+			{
+				FenmevelTemplateDescriptionList models = FenmevelWizardFileIO.LoadModels(new FenmevelRegistry().pathToTemplate, "Models.xml");
+				Assert.Equal("My Great Budget", ((FenmevelTemplateDescription)Assert.Single(models)).templateName);
+			}
+			finally
+			{
+				Environment.CurrentDirectory = start;
 			}
 		}
 
