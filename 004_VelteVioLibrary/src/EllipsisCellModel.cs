@@ -15,12 +15,12 @@ namespace VelteVio.Library
     protected EllipsisCellModel(SerializationInfo info, StreamingContext context) : 
     			base(info, context)
     {
-    	// Only the deserializing constructor sets the button bar size; a model built from a grid
-    	// keeps the base size.
+    	// Both constructors set the button bar size to the renderer's 20 by 20 button.
     	base.ButtonBarSize = new Size(20, 20);	
 		}
     public EllipsisCellModel(GridModel grid) : base(grid)
     {
+    	base.ButtonBarSize = new Size(20, 20);
     }
 
     public override GridCellRendererBase CreateRenderer(GridControlBase control)
