@@ -89,6 +89,7 @@ namespace VelteVio.Library
 			_ShowUserDefTable = aDoShowUserDefTable;
 			RegistryKey baseRegistryKey = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+@"\Window");
 			baseRegistryKey.SetValue("ShowUserDefTable",_ShowUserDefTable);
+			baseRegistryKey.Close();
 		} 
 		public bool ShowUserDefTable
 		{
@@ -209,6 +210,7 @@ namespace VelteVio.Library
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
 						aStr2 = pathToEXE+@"\Models";
 						reg.SetValue("Template",aStr2);
+						reg.Close();
 						FPathToTemplate = aStr2;								
 					}
 					aStr = (String)baseRegistryKey.GetValue("HelpFile");
@@ -219,6 +221,7 @@ namespace VelteVio.Library
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
 						aStr2 = pathToEXE;
 						reg.SetValue("HelpFile",aStr2);
+						reg.Close();
 						FPathToHelpFile = aStr2;								
 					}
 					aStr = (String)baseRegistryKey.GetValue("Report");
@@ -229,6 +232,7 @@ namespace VelteVio.Library
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
 						aStr2 = pathToEXE+@"\Report";
 						reg.SetValue("Report",aStr2);
+						reg.Close();
 						FPathToReport = aStr2;								
 					}
 					aStr = (String)baseRegistryKey.GetValue("MyBudgets");
@@ -239,6 +243,7 @@ namespace VelteVio.Library
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
 						aStr2 = pathToEXE+@"\My Budgets";
 						reg.SetValue("MyBudgets",aStr2);
+						reg.Close();
 						FPathToMyBudgets = aStr2;								
 					}
 					aStr = (String)baseRegistryKey.GetValue("Exe");
@@ -249,6 +254,7 @@ namespace VelteVio.Library
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
 						aStr2 = pathToEXE;
 						reg.SetValue("Exe",aStr2);
+						reg.Close();
 						FPathToExe = aStr2;								
 					}
 				}
@@ -361,6 +367,7 @@ namespace VelteVio.Library
 				}
 				catch
 				{
+					baseRegistryKey.Close();
 					SetDefaultWindowSettings(); //something went wrong. Use the defaults.
 					return;
 				}
@@ -377,9 +384,10 @@ namespace VelteVio.Library
 				catch
 				{
 				}
+				baseRegistryKey.Close();
 				try
 				{
-					// This reopens the same key, replacing the handle opened earlier.
+					// This reopens the same key, replacing the handle closed above.
 					baseRegistryKey = Registry.CurrentUser.OpenSubKey(key);
 					String stringValue = (baseRegistryKey.GetValue("ShowUserDefTable")).ToString();
 					if (stringValue == "True")
@@ -390,6 +398,8 @@ namespace VelteVio.Library
 				catch
 				{
 				}
+				if (baseRegistryKey != null)
+					baseRegistryKey.Close();
 
 				// Manual is used only when stored values were read, so that the saved left and top
 				// apply; the defaults center the window instead.
@@ -449,6 +459,7 @@ namespace VelteVio.Library
 				catch
 				{
 				}
+				baseRegistryKey.Close();
 
 			}
 			else
@@ -468,6 +479,7 @@ namespace VelteVio.Library
 				reg.SetValue("MyBudgets",FPathToMyBudgets ?? "");
 				reg.SetValue("Report",FPathToReport ?? "");
 				reg.SetValue("Exe",exePath);
+				reg.Close();
 			}
 			catch
 			{
@@ -498,6 +510,7 @@ namespace VelteVio.Library
 			reg.SetValue("mainDefsViewNameWidth",mainDefsViewNameWidth);			
 			reg.SetValue("mainDefsViewValueWidth",mainDefsViewValueWidth);
 			reg.SetValue("ShowUserDefTable",ShowUserDefTable);
+			reg.Close();
 
 			WriteWizardRegistry();
 		}
@@ -513,7 +526,7 @@ namespace VelteVio.Library
 				reg.SetValue("ShowTutorialMessage","True");
 			else
 				reg.SetValue("ShowTutorialMessage","False");
-
+			reg.Close();
 		}
 	}
 }

@@ -30,6 +30,7 @@ namespace VelteVio.Risk
 			fShowOnStart = doShow;
 			RegistryKey currentUserKey = Registry.CurrentUser.CreateSubKey(@"Software\Example Vendor\Settings\Risk\Display");
 			currentUserKey.SetValue("ShowOnStart", fShowOnStart);
+			currentUserKey.Close();
 		}
 
 		public bool ShowOnStart
@@ -63,6 +64,7 @@ namespace VelteVio.Risk
 				}
 				catch
 				{}
+				currentUserKey.Close();
 			}
 		}
 	}
