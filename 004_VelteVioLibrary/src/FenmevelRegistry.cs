@@ -16,7 +16,7 @@ namespace VelteVio.Library
 		private const String AP = "CRIMS";
 		private const string APTYPE = "Elite";
 		private const String UserPath = "Software\\Great Budget";
-		private const String tbUserPath = @"Software\Great Budget\CRIMS\Elite";
+		private const String tbUserPath = @"Software\Great Budget\CRIMS\Elite\Path";
 		private const String pathWizardSettings = @"\Wizard";
 		//Window Parameters
 		public int windowHeight;
@@ -89,6 +89,7 @@ namespace VelteVio.Library
 			_ShowUserDefTable = aDoShowUserDefTable;
 			RegistryKey baseRegistryKey = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+@"\Window");
 			baseRegistryKey.SetValue("ShowUserDefTable",_ShowUserDefTable);
+			baseRegistryKey.Close();
 		} 
 		public bool ShowUserDefTable
 		{
@@ -113,9 +114,8 @@ namespace VelteVio.Library
 		}
 		protected void setPathToHelpFile(String aStr)
 		{
-			// This changes only the in-memory value and writes nothing to the registry, which is
-			// also true of the report, budgets and exe setters below.
 			FPathToHelpFile = aStr;
+			SetProgramRegistryValues(FPathToExe);
 		}
 		
 		protected String getPathToReport()
@@ -125,6 +125,7 @@ namespace VelteVio.Library
 		protected void setPathToReport(String aStr)
 		{
 			FPathToReport = aStr;
+			SetProgramRegistryValues(FPathToExe);
 		}		
 		
 		protected String getPathToMyBudgets()
@@ -134,6 +135,7 @@ namespace VelteVio.Library
 		protected void setPathToMyBudgets(String aStr)
 		{
 			FPathToMyBudgets = aStr;
+			SetProgramRegistryValues(FPathToExe);
 		}		
 		protected String getPathToExe()
 		{
@@ -142,6 +144,7 @@ namespace VelteVio.Library
 		protected void setPathToExe(String aStr)
 		{
 			FPathToExe = aStr;
+			SetProgramRegistryValues(FPathToExe);
 		}
 		
 		public string pathToTemplate
@@ -178,17 +181,15 @@ namespace VelteVio.Library
 		}
 		private void LoadProgramRegistryValues()
 		{
-			// APNAME is resolved against the current working directory, not the assembly location,
-			// so a different start folder gives a different folder here.
-			String pathToEXE = Path.GetDirectoryName(Path.GetFullPath(APNAME));
+			// The exe's folder, whatever folder the program is started in.
+			String pathToEXE = Path.GetDirectoryName(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, APNAME));
 			// The lookup uses the subkey name "path". Registry key names ignore case, so this is
 			// the same key that SetProgramRegistryValues creates as "Path".
 			RegistryKey baseRegistryKey = Registry.CurrentUser.OpenSubKey(UserPath+@"\"+AP+@"\"+APTYPE+@"\path");
 			if (baseRegistryKey == null)
 			{
 				// On first run all the path fields are still null, so this mainly stores the exe
-				// folder. The reopen below uses tbUserPath, the parent key, which does not hold
-				// these values.
+				// folder; the fallbacks below fill in the rest of tbUserPath, the Path key.
 				SetProgramRegistryValues(pathToEXE);
 				baseRegistryKey = Registry.CurrentUser.OpenSubKey(tbUserPath);
 			}
@@ -200,15 +201,16 @@ namespace VelteVio.Library
 				{
 					aStr = (String)baseRegistryKey.GetValue("Template");
 					// A missing or empty value falls back to a folder beside the exe, and that
-					// fallback is written into tbUserPath. For example, an exe in C:\App gives
-					// C:\App\Models.
+					// fallback is written into tbUserPath, where the next start reads it. For
+					// example, an exe in C:\App gives C:\App\Models.
 					if ((aStr != null) && (aStr != ""))
 						FPathToTemplate = aStr;
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME))+@"\Models";
+						aStr2 = pathToEXE+@"\Models";
 						reg.SetValue("Template",aStr2);
+						reg.Close();
 						FPathToTemplate = aStr2;								
 					}
 					aStr = (String)baseRegistryKey.GetValue("HelpFile");
@@ -217,8 +219,9 @@ namespace VelteVio.Library
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME));
+						aStr2 = pathToEXE;
 						reg.SetValue("HelpFile",aStr2);
+						reg.Close();
 						FPathToHelpFile = aStr2;								
 					}
 					aStr = (String)baseRegistryKey.GetValue("Report");
@@ -227,8 +230,9 @@ namespace VelteVio.Library
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME))+@"\Report";
+						aStr2 = pathToEXE+@"\Report";
 						reg.SetValue("Report",aStr2);
+						reg.Close();
 						FPathToReport = aStr2;								
 					}
 					aStr = (String)baseRegistryKey.GetValue("MyBudgets");
@@ -237,8 +241,9 @@ namespace VelteVio.Library
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME))+@"\My Budgets";
+						aStr2 = pathToEXE+@"\My Budgets";
 						reg.SetValue("MyBudgets",aStr2);
+						reg.Close();
 						FPathToMyBudgets = aStr2;								
 					}
 					aStr = (String)baseRegistryKey.GetValue("Exe");
@@ -247,8 +252,9 @@ namespace VelteVio.Library
 					else
 					{
 						RegistryKey reg = Registry.CurrentUser.CreateSubKey(tbUserPath);
-						aStr2 = Path.GetDirectoryName(Path.GetFullPath(APNAME));
+						aStr2 = pathToEXE;
 						reg.SetValue("Exe",aStr2);
+						reg.Close();
 						FPathToExe = aStr2;								
 					}
 				}
@@ -361,6 +367,7 @@ namespace VelteVio.Library
 				}
 				catch
 				{
+					baseRegistryKey.Close();
 					SetDefaultWindowSettings(); //something went wrong. Use the defaults.
 					return;
 				}
@@ -377,9 +384,10 @@ namespace VelteVio.Library
 				catch
 				{
 				}
+				baseRegistryKey.Close();
 				try
 				{
-					// This reopens the same key, replacing the handle opened earlier.
+					// This reopens the same key, replacing the handle closed above.
 					baseRegistryKey = Registry.CurrentUser.OpenSubKey(key);
 					String stringValue = (baseRegistryKey.GetValue("ShowUserDefTable")).ToString();
 					if (stringValue == "True")
@@ -390,6 +398,8 @@ namespace VelteVio.Library
 				catch
 				{
 				}
+				if (baseRegistryKey != null)
+					baseRegistryKey.Close();
 
 				// Manual is used only when stored values were read, so that the saved left and top
 				// apply; the defaults center the window instead.
@@ -449,6 +459,7 @@ namespace VelteVio.Library
 				catch
 				{
 				}
+				baseRegistryKey.Close();
 
 			}
 			else
@@ -463,11 +474,12 @@ namespace VelteVio.Library
 			try
 			{
 				RegistryKey reg = Registry.CurrentUser.CreateSubKey(UserPath+@"\"+AP+@"\"+APTYPE+@"\Path");
-				reg.SetValue("Template",FPathToTemplate);
-				reg.SetValue("HelpFile",FPathToHelpFile);
-				reg.SetValue("MyBudgets",FPathToMyBudgets);
-				reg.SetValue("Report",FPathToReport);
+				reg.SetValue("Template",FPathToTemplate ?? "");
+				reg.SetValue("HelpFile",FPathToHelpFile ?? "");
+				reg.SetValue("MyBudgets",FPathToMyBudgets ?? "");
+				reg.SetValue("Report",FPathToReport ?? "");
 				reg.SetValue("Exe",exePath);
+				reg.Close();
 			}
 			catch
 			{
@@ -498,6 +510,7 @@ namespace VelteVio.Library
 			reg.SetValue("mainDefsViewNameWidth",mainDefsViewNameWidth);			
 			reg.SetValue("mainDefsViewValueWidth",mainDefsViewValueWidth);
 			reg.SetValue("ShowUserDefTable",ShowUserDefTable);
+			reg.Close();
 
 			WriteWizardRegistry();
 		}
@@ -513,7 +526,7 @@ namespace VelteVio.Library
 				reg.SetValue("ShowTutorialMessage","True");
 			else
 				reg.SetValue("ShowTutorialMessage","False");
-
+			reg.Close();
 		}
 	}
 }
