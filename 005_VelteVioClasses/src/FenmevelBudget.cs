@@ -144,7 +144,8 @@ namespace VelteVio.Classes
 							//X
 							//*****************
 							s = dd.sX;
-							s = s.Trim();
+							if( s != null )
+								s = s.Trim();
 							// An empty X means a multiplier of 1, while an empty rate or Q leaves
 							// the stored value unchanged.
 							if( s != null && s.Length > 0 )

@@ -335,15 +335,25 @@ namespace VelteVio.Classes{
             // A null encoding makes the writer use UTF-8 and leave the encoding attribute out of
             // the declaration.
             XmlTextWriter writer = new XmlTextWriter (aBudget.FullPath, null);
-            writer.Formatting = Formatting.Indented;
-            writer.WriteStartDocument();
+            try
+            {
+                writer.Formatting = Formatting.Indented;
+                writer.WriteStartDocument();
     
-            WriteHeaderCode(writer);
+                WriteHeaderCode(writer);
             
-            writer.WriteComment(aBudget.Name);
+                writer.WriteComment(aBudget.Name);
             
-            SaveXMLFull(aBudget,writer);
-            writer.Flush();
+                SaveXMLFull(aBudget,writer);
+                writer.Flush();
+            }
+            catch
+            {
+                // The file is let go unfinished: the writer's Close would end the open elements
+                // and leave part of the budget that reads as a whole one.
+                writer.BaseStream.Close();
+                throw;
+            }
             writer.Close();
 
 
@@ -474,7 +484,7 @@ namespace VelteVio.Classes{
 
         /// <summary>
         /// Writes the budget without the header comments to tempreport.xml in the fullpath folder.
-        /// Any failure is swallowed, and the writer may be left open if an exception is thrown.
+        /// Any failure is swallowed; the file is let go unfinished, as in SaveBudgetToFile.
         /// </summary>
         public static void SaveTempFile(string fullpath, FenmevelBudget aBudget)
         {
@@ -483,10 +493,15 @@ namespace VelteVio.Classes{
                 XmlTextWriter writer =null;
                 string tempPath = fullpath + "\\tempreport.xml";
                 writer = new XmlTextWriter (tempPath, null);
-                writer.Formatting = Formatting.Indented;
-                writer.WriteStartDocument();          
-                    SaveXMLFull(aBudget,writer);
-                writer.Flush();
+                try{
+                    writer.Formatting = Formatting.Indented;
+                    writer.WriteStartDocument();          
+                        SaveXMLFull(aBudget,writer);
+                    writer.Flush();
+                }catch{
+                    writer.BaseStream.Close();
+                    throw;
+                }
                 writer.Close();
 
             }catch{}

@@ -82,12 +82,15 @@ namespace VelteVio.Classes
 			range = new VelteVio.Risk.FenmevelRange();
 			treenode = new TreeNode();
 			// Copies the parent's range values one by one so the child starts with the same risk
-			// settings but owns its own range object.
-			range.max = aParent.range.max;
-			range.min = aParent.range.min;
-			range.points = aParent.range.points;
-			range.rangeConfidence = aParent.range.rangeConfidence;
-			range.rangeCurve = aParent.range.rangeCurve;
+			// settings but owns its own range object; without a parent it keeps a new range.
+			if(aParent != null)
+			{
+				range.max = aParent.range.max;
+				range.min = aParent.range.min;
+				range.points = aParent.range.points;
+				range.rangeConfidence = aParent.range.rangeConfidence;
+				range.rangeCurve = aParent.range.rangeCurve;
+			}
 			GroupReview = new FenmevelGroupReview();
 		}
 	}

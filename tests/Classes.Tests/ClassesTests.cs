@@ -51,6 +51,28 @@ namespace Classes.Tests
 		}
 
 		[Fact]
+		public void ADetailWithoutXTextGetsXOfOneAndLaterDefinitionsStillResolve()
+		{
+			FenmevelBudget b = MakeBudget();
+			FenmevelAccount crew = (FenmevelAccount)((FenmevelCategory)b.Topsheet.listCat[0]).listAct[0];
+			FenmevelDetail d = (FenmevelDetail)crew.ListDetail[0];
+			d.sX = null;
+			d.dX = 5;
+			FenmevelDetail later = new FenmevelDetail(crew);
+			later.dQ = 2; later.sRate = "DayRate";
+			b.CleanUnusedDefs();
+			Assert.Equal(1m, d.dX);
+			Assert.Equal(600m, later.Cost);
+		}
+
+		[Fact]
+		public void CategoryAndAccountCanBeBuiltWithoutAParent()
+		{
+			Assert.Equal("New Category", new FenmevelCategory(null).Name);
+			Assert.Null(new FenmevelAccount(null).Parent);
+		}
+
+		[Fact]
 		public void FringesAndCostsRollUpToTheTopsheet()
 		{
 			FenmevelBudget b = MakeBudget();
