@@ -35,26 +35,33 @@ namespace VelteVio.Export
 			// the declaration.
 			XmlTextWriter writer = new XmlTextWriter(filename,null);
 
-			// Microsoft Project XML format
+			try {
+				// Microsoft Project XML format
 
-			writer.Formatting = System.Xml.Formatting.Indented;
-			writer.WriteStartDocument();
+				writer.Formatting = System.Xml.Formatting.Indented;
+				writer.WriteStartDocument();
 
-			// Write file name out in XML
-			writer.WriteComment(filename);
+				// Write file name out in XML
+				writer.WriteComment(filename);
 
-			writer.WriteComment(" This file was exported from Great Budget Software to "+
-				"Microsoft Project 2003 XML specifications.");
+				writer.WriteComment(" This file was exported from Great Budget Software to "+
+					"Microsoft Project 2003 XML specifications.");
 
-			// Pull out just the filename without the path
-			string shortFilename = "";
-			string [] parts = filename.Split('\\', '/');
-			shortFilename = parts.GetValue(parts.Length - 1).ToString();
+				// Pull out just the filename without the path
+				string shortFilename = "";
+				string [] parts = filename.Split('\\', '/');
+				shortFilename = parts.GetValue(parts.Length - 1).ToString();
 
-			// Write out the entire project to Microsoft XML Project file
-			SaveToMSP2003XML(aBudget, writer, shortFilename);
+				// Write out the entire project to Microsoft XML Project file
+				SaveToMSP2003XML(aBudget, writer, shortFilename);
 
-			writer.Flush();
+				writer.Flush();
+			} catch {
+				// The file is let go unfinished: the writer's Close would end the open elements
+				// and leave part of the project that reads as a whole one.
+				writer.BaseStream.Close();
+				throw;
+			}
 			writer.Close();
 		}
 
@@ -155,10 +162,8 @@ namespace VelteVio.Export
 					writer.WriteElementString("Critical","1");
 					writer.WriteElementString("FixedCostAccrual","3");
 
-					// The account's fringe is rounded to a whole number before being scaled to
-					// cents, so any fraction is lost: a fringe of 12.6 becomes 13 and is written
-					// as 1300.
-					int fringe = Convert.ToInt32(anAccount.fringe) * 100;
+					// The account's fringe in cents: a fringe of 12.6 is written as 1260.
+					long fringe = Convert.ToInt64(anAccount.fringe * 100);
 					writer.WriteElementString("Cost",fringe.ToString());
 					// FringeCost, must be in cents
 
@@ -182,9 +187,8 @@ namespace VelteVio.Export
 						writer.WriteElementString("Summary","0");
 						writer.WriteElementString("Critical","1");
 						writer.WriteElementString("FixedCostAccrual","3");
-						// The same rounding applies to detail costs: 99.4 becomes 99 and is
-						// written as 9900.
-						int detailCost = Convert.ToInt32(aDetail.Cost) * 100;
+						// Detail costs too: 99.4 is written as 9940.
+						long detailCost = Convert.ToInt64(aDetail.Cost * 100);
 						writer.WriteElementString("Cost",detailCost.ToString()); // Detail Cost, must be in cents
 
 						writer.WriteEndElement();

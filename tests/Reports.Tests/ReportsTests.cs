@@ -67,6 +67,20 @@ public class ReportsTests : IDisposable
 	}
 
 	[Fact]
+	public void MSProjectCostsAreWholeCents()
+	{
+		FenmevelBudget budget = MakeBudget();
+		Details(budget)[0].dRate = 250.55m;
+		Details(budget)[2].dRate = 10000000m;
+		((FenmevelAccount)((FenmevelCategory)budget.Topsheet.listCat[0]).listAct[0]).fringe = 12.6m;
+		string xml = Path.Combine(dir, "budget.xml");
+		Assert.True(new ToMSP2003XML().ExportToMSProj2003XML(budget, xml));
+		XNamespace ns = "http://schemas.microsoft.com/project";
+		// Camera's fringe, Operator 10 x 250.55, Assistant, Editing's fringe, Editor 3 x 10,000,000
+		Assert.Equal(new[] { "1260", "250550", "60000", "0", "3000000000" }, XDocument.Load(xml).Descendants(ns + "Cost").Select(c => c.Value).ToArray());
+	}
+
+	[Fact]
 	public void MSProjectExportToAFolderThatIsNotThereFails()
 	{
 		Assert.False(new ToMSP2003XML().ExportToMSProj2003XML(MakeBudget(), Path.Combine(dir, "missing", "budget.xml")));
