@@ -21,7 +21,15 @@ namespace VelteVio.versionManager
 
 		public ArrayList versionList(string versionPath)
 		{
-			return LoadversionList(versionPath);
+			// The list shows a damaged index as far as it reads.
+			try
+			{
+				return LoadversionList(versionPath);
+			}
+			catch
+			{
+				return m_listOfversionProjects;
+			}
 		}
 
 		private ArrayList LoadversionList(string versionPath)
@@ -52,7 +60,7 @@ namespace VelteVio.versionManager
 								break;
 							// Text is assigned to the last opened element, so a name or other
 							// field that appears before any version element throws and ends
-							// reading with the entries found so far.
+							// reading.
 							case XmlNodeType.Text:
 								if (currentElement == "name")
 									version.name = reader.Value.ToString();
@@ -71,9 +79,16 @@ namespace VelteVio.versionManager
 						}
 					}
 				}
+			catch (FileNotFoundException)
+				{
+					// no index yet: no snapshots
+				}
 			catch
 				{
-
+					// The entries read so far are kept for the list; a save must not write the
+					// index over without the rest.
+					m_listOfversionProjects = list;
+					throw;
 				}
 			}
 			finally
@@ -123,12 +138,18 @@ namespace VelteVio.versionManager
 			{
 				// Closes the root element even after a failure inside the loop, so the index file
 				// is still ended and closed.
-				textWriter.WriteEndElement();
-				// Ends the document.
-				textWriter.WriteEndDocument();
-				// close the XmlTextWriter
-				textWriter.Flush();
-				textWriter.Close();
+				try
+				{
+					textWriter.WriteEndElement();
+					// Ends the document.
+					textWriter.WriteEndDocument();
+					textWriter.Flush();
+				}
+				finally
+				{
+					// close the XmlTextWriter
+					textWriter.Close();
+				}
 			}
 		}
 
@@ -137,19 +158,19 @@ namespace VelteVio.versionManager
 			try
 			{
 				DialogResult result = CreateNewDirectory(fullDir + @"\" + filename);
-				// Abort means the folder could not be created, yet the same path is returned as on
-				// success.
+				// Abort means the folder could not be created: null, as for a failed save.
 				if (result == DialogResult.Abort)
-					return fullDir + @"\" + filename;
+					return null;
                 try
                 {
                     SaveProjectFile(budget, fullDir, versionComment);
                 }
                 catch 
                 {
+                    return null;
                 }
 			}
-			catch {}
+			catch { return null; }
 			return fullDir + @"\" + filename;
 		}
 
@@ -258,6 +279,7 @@ namespace VelteVio.versionManager
 			catch (Exception excep)
 			{
 				MessageBox.Show(excep.Message);
+				throw;
 			}
 		}
 	}

@@ -44,6 +44,25 @@ namespace Snapshot.Tests
 		}
 
 		[Fact]
+		public void ASaveOverAVersionCountThatIsNoNumberGivesNoPath()
+		{
+			File.WriteAllText(Path.Combine(dir, "versions.xml"), "<root><version><name>Home</name><versionNumber>two</versionNumber></version></root>");
+			Assert.Null(helper.SaveVersion(budget, "", dir, budget.Name));
+			Assert.Empty(Directory.GetFiles(Path.Combine(dir, "Home")));
+		}
+
+		[Fact]
+		public void ADamagedIndexIsListedAsFarAsItReadsAndNotSavedOver()
+		{
+			string index = Path.Combine(dir, "versions.xml");
+			string text = "<root><version><name>Film</name><versionNumber>1</versionNumber><description>cast & crew</description></version><version><name>Other</name><versionNumber>1</versionNumber></version></root>";
+			File.WriteAllText(index, text);
+			Assert.Null(helper.SaveVersion(budget, "", dir, budget.Name));
+			Assert.Equal(text, File.ReadAllText(index));
+			Assert.Equal("Film", ((versionDescription)Assert.Single(helper.versionList(dir))).name);
+		}
+
+		[Fact]
 		public void SaveWithANameThatIsSavedAsEmptyStaysOpenAndSavesNothing()
 		{
 			helper.SaveVersion(budget, "", dir, budget.Name);
