@@ -2250,19 +2250,20 @@ namespace VelteVio.Wizard
 										// rename record.
 										thisBudgetDefList.RenamedDefList.Add(new FenmevelStringPair(sOldCol, sNewCol));
 										// Red marks a duplicate. The renamed row is cleared first,
-										// then the rows still holding the old name are counted,
-										// placeholder excluded. If only one is left it is no
-										// longer a duplicate and turns black too. With three
-										// "Rate" rows, renaming one leaves two red; with two, the
-										// survivor turns black.
+										// then the other rows still holding the old name are
+										// counted, placeholder excluded (the renamed row keeps the
+										// old name until the edit is committed). If only one is
+										// left it is no longer a duplicate and turns black too.
+										// With three "Rate" rows, renaming one leaves two red;
+										// with two, the survivor turns black.
 										if(gridEdit[iCell,1].TextColor == Color.Red)
 										{
 											gridEdit[iCell,1].TextColor = Color.Black;
 											int j = 0;
 											int k = 0;
-											for(int i = 1; i < gridEdit.RowCount-1; i++)
+											for(int i = 1; i < gridEdit.RowCount; i++)
 											{
-												if(gridEdit[i,1].Text == sOldCol)
+												if(i != iCell && gridEdit[i,1].Text == sOldCol)
 												{
 													j++;
 													k = i;
