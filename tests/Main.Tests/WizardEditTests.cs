@@ -144,6 +144,53 @@ namespace Main.Tests
 			Assert.Equal(new object[] { "tabPage8", false, false, "tabPage2" }, shown.ToArray());
 		}
 
+		/// <summary>
+		/// Clearing the name of the middle one of three definitions, and of three fringes, drops
+		/// that row alone.
+		/// </summary>
+		[Fact]
+		public void ClearingANameInTheMiddleDropsThatRowAlone()
+		{
+			FenmevelAccount act;
+			FenmevelDetail detail;
+			FenmevelBudget budget = MainForm.OneLineBudget(out act, out detail);
+			foreach (string name in new[] { "Days", "Fee" })
+			{
+				FenmevelDef def = new FenmevelDef();
+				def.Name = name;
+				def.Rate = "5";
+				budget.BudgetDefList.Add(def);
+				FenmevelFringe fringe = new FenmevelFringe();
+				fringe.Name = name;
+				fringe.Rate = "5";
+				budget.UserFringeList.Add(fringe);
+			}
+			using (MainForm main = new MainForm(budget))
+			{
+				foreach (string grid in new[] { "gridEdit", "gridFringe" })
+				{
+					new FenmevelWizard();
+					Play(delegate(Form wizard)
+					{
+						GridControl g = Field<GridControl>(wizard, grid);
+						g.CurrentCell.Activate(2, 1);
+						g.CurrentCell.BeginEdit(false);
+						g.CurrentCell.ControlText = "";
+						g.CurrentCell.Activate(1, 1);
+						Field<Button>(wizard, "btnFinish").PerformClick();
+					});
+					main.Call(grid == "gridEdit" ? "btnEditDef_Click" : "btnEditFringe_Click", null, null);
+				}
+
+				ArrayList names = new ArrayList();
+				foreach (FenmevelDef def in budget.BudgetDefList)
+					names.Add(def.Name);
+				foreach (FenmevelFringe fringe in budget.UserFringeList)
+					names.Add(fringe.Name);
+				Assert.Equal(new object[] { "Crew", "Fee", "Tax", "Fee" }, names.ToArray());
+			}
+		}
+
 		[Fact]
 		public void EditedDefinitionsComeBackWithTheirRenamesAndReachTheDetails()
 		{
