@@ -37,9 +37,9 @@ namespace VelteVio.Wizard
 			m_ModelPath=aRegistry.pathToTemplate;
 			myWizard.StartPosition=System.Windows.Forms.FormStartPosition.CenterScreen;
 			myWizard.cbShowStart.Checked=aRegistry.ShowWizOnStart;
+			myWizard.ShowInTaskbar = false;
 
 			FenmevelBudget bdgt = myWizard.StartWizard(aRegistry.pathToHelpFile, aRegistry.ShowTutorialMessage);
-			myWizard.ShowInTaskbar = false;
 			// Checkbox states are written back to the registry only after the dialog returns.
 			aRegistry.ShowWizOnStart=myWizard.cbShowStart.Checked;
 			aRegistry.ShowTutorialMessage=myWizard.cbShowTutorialMessage.Checked;
