@@ -176,15 +176,18 @@ namespace VelteVio.Wizard
 			{
 				// The catalogue is overwritten in place; if writing fails the exception is
 				// swallowed and the file may be left truncated.
-				XmlTextWriter writer=new XmlTextWriter(templatePath + "\\Models.xml", null);
-				writer.Formatting=System.Xml.Formatting.Indented;
-				writer.WriteStartDocument();
-				//This is to add a stylesheet reference in the xml file
-				FenmevelBudgetFileIO.WriteHeaderCode(writer);
-				//This will add all <template>, etc. tags to file
-				SaveModelXML(plannedModelList, writer);
-				writer.Flush();
-				writer.Close();
+				// using closes the file also when writing fails.
+				using(XmlTextWriter writer=new XmlTextWriter(templatePath + "\\Models.xml", null))
+				{
+					writer.Formatting=System.Xml.Formatting.Indented;
+					writer.WriteStartDocument();
+					//This is to add a stylesheet reference in the xml file
+					FenmevelBudgetFileIO.WriteHeaderCode(writer);
+					//This will add all <template>, etc. tags to file
+					SaveModelXML(plannedModelList, writer);
+					writer.Flush();
+					writer.Close();
+				}
 			}catch{}
 		}
 
