@@ -1405,9 +1405,10 @@ namespace VelteVio.Wizard
 			ShowDialog();
 			tcWiz.SelectedTab.Hide();
 			// Finish builds the edited definitions into thisModelDefList and the renames into
-			// thisBudgetDefList's record; Cancel nulls thisBudgetDefList.
+			// thisBudgetDefList's record; Cancel nulls thisBudgetDefList, and the close box
+			// leaves the dialog without Finish's OK.
 			FenmevelBudgetDefList edited = null;
-			if (thisBudgetDefList != null)
+			if (DialogResult == DialogResult.OK && thisBudgetDefList != null)
 			{
 				edited = new FenmevelBudgetDefList();
 				edited.AddRange(thisModelDefList);
@@ -1447,7 +1448,8 @@ namespace VelteVio.Wizard
 			thisFringeList = new FenmevelUserFringeList();
 			ShowDialog();
 			tcWiz.SelectedTab.Hide();
-			return thisFringeList;
+			// Only Finish (OK) returns the edits; Cancel and the close box return null.
+			return DialogResult == DialogResult.OK ? thisFringeList : null;
 		}
 
 		#endregion

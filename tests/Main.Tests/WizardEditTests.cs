@@ -191,6 +191,31 @@ namespace Main.Tests
 			}
 		}
 
+		/// <summary>
+		/// Closing the definition and the fringe editor with the window's close box keeps the
+		/// budget's lists, as Cancel does.
+		/// </summary>
+		[Fact]
+		public void ClosingTheEditorsWindowKeepsTheBudgetsLists()
+		{
+			FenmevelAccount act;
+			FenmevelDetail detail;
+			FenmevelBudget budget = MainForm.OneLineBudget(out act, out detail);
+			using (MainForm main = new MainForm(budget))
+			{
+				foreach (string handler in new[] { "btnEditDef_Click", "btnEditFringe_Click" })
+				{
+					new FenmevelWizard();
+					Play(delegate(Form wizard) { wizard.Close(); });
+					main.Call(handler, null, null);
+				}
+
+				Assert.Equal("100", budget.BudgetDefList.GetRateByName("Crew"));
+				Assert.Equal(200m, detail.Cost);
+				Assert.Equal("10", budget.UserFringeList.FindFringeByName("Tax")?.Rate);
+			}
+		}
+
 		[Fact]
 		public void EditedDefinitionsComeBackWithTheirRenamesAndReachTheDetails()
 		{
