@@ -1360,6 +1360,8 @@ namespace VelteVio.Wizard
 					thisBudget.BudgetDefList = MakeBudgetDefList();
 					thisBudget.UserFringeList = thisFringeList;
 				}
+			// The next run or edit page records renames of its own.
+			thisBudgetDefList = new FenmevelBudgetDefList();
 			return thisBudget;
 		}
 
@@ -1503,6 +1505,13 @@ namespace VelteVio.Wizard
 			{
 				// Grid edits are copied into the lists before the page changes.
 				DoUserLists();
+				// The model's details and fringes take the names changed on the edit page.
+				if(tcWiz.SelectedIndex == 5 && thisBudget != null && thisBudgetDefList.RenamedDefList != null)
+					foreach(FenmevelStringPair p in thisBudgetDefList.RenamedDefList)
+						thisBudget.RenameDefInBudget(p.oldString, p.newString);
+				if(tcWiz.SelectedIndex == 6 && thisBudget != null && thisFringeList.RenamedFringeList != null)
+					foreach(FenmevelStringPair p in thisFringeList.RenamedFringeList)
+						thisBudget.RenameFringeInBudget(p.oldString, p.newString);
 				trackBarTab.Value -= 1;
 			}
 		}
@@ -1561,6 +1570,8 @@ namespace VelteVio.Wizard
                     }
                     catch { }
 					ModifyDefs(thisModelDefList, FenmevelDef.variableScope.ScopeModel);
+					// Renames of an earlier opening were applied by Next or dropped by Cancel.
+					thisBudgetDefList.RenamedDefList = null;
 					// Every pair of rows is compared trimmed and case-insensitively, and both rows
 					// of a match turn red, so "Rate" and " rate " count as duplicates. This runs
 					// before the placeholder is added, which lets j reach RowCount.
@@ -1658,6 +1669,7 @@ namespace VelteVio.Wizard
 				if (thisFringeList != null) 
 				{
 					FenmevelFringeEdit.PopulateGrid(gridFringe, thisFringeList);
+					thisFringeList.RenamedFringeList = null;
 					SetEditPage();
 					tcWiz.SelectedIndex = 6;
 				}

@@ -120,6 +120,45 @@ namespace Main.Tests
 		}
 
 		/// <summary>
+		/// A definition and a fringe renamed on the wizard's edit pages are renamed in the new
+		/// budget's details and accounts, and the next Edit > Definitions records no rename.
+		/// </summary>
+		[Fact]
+		public void NamesChangedInTheWizardReachTheNewBudgetOnce()
+		{
+			new FenmevelWizard();
+			FenmevelRegistry registry = new FenmevelRegistry();
+			registry.pathToTemplate = Shipped.ModelsFolder();
+			FenmevelWizard.TemplateList = null;
+			Play(delegate(Form wizard)
+			{
+				Field<Button>(wizard, "btnNext").PerformClick();
+				Field<Button>(wizard, "btnNext").PerformClick();
+				foreach (string grid in new[] { "gridEdit", "gridFringe" })
+				{
+					Field<Button>(wizard, grid == "gridEdit" ? "btnModifyDef" : "btnModifyFringe").PerformClick();
+					GridControl g = Field<GridControl>(wizard, grid);
+					g.CurrentCell.Activate(1, 1);
+					g.CurrentCell.BeginEdit(false);
+					g.CurrentCell.ControlText = "Night";
+					g.CurrentCell.Activate(1, 2);
+					Field<Button>(wizard, "btnNext").PerformClick();
+				}
+				Field<Button>(wizard, "btnFinish").PerformClick();
+			});
+			FenmevelBudget budget = FenmevelWizard.StartWizardDialog(registry);
+			FenmevelWizard.CloseWizardWaitMessage();
+			Play(delegate(Form wizard) { Field<Button>(wizard, "btnFinish").PerformClick(); });
+			FenmevelBudgetDefList edited = FenmevelWizard.EditBudgetDefList(budget.BudgetDefList);
+			FenmevelWizard.CloseWizardWaitMessage();
+
+			FenmevelAccount act = (FenmevelAccount)((FenmevelCategory)budget.Topsheet.listCat[0]).listAct[0];
+			Assert.Equal("Night", ((FenmevelDetail)act.ListDetail[0]).sRate);
+			Assert.NotNull(act.listFringe.FindFringeByName("Night"));
+			Assert.Null(edited.RenamedDefList);
+		}
+
+		/// <summary>
 		/// With no models listed the wizard opens on the model list editor, Back and Finish off;
 		/// Cancel there goes to model choice.
 		/// </summary>
