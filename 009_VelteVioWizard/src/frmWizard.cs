@@ -1360,6 +1360,8 @@ namespace VelteVio.Wizard
 					thisBudget.BudgetDefList = MakeBudgetDefList();
 					thisBudget.UserFringeList = thisFringeList;
 				}
+			// The next run or edit page records renames of its own.
+			thisBudgetDefList = new FenmevelBudgetDefList();
 			return thisBudget;
 		}
 
@@ -1405,9 +1407,10 @@ namespace VelteVio.Wizard
 			ShowDialog();
 			tcWiz.SelectedTab.Hide();
 			// Finish builds the edited definitions into thisModelDefList and the renames into
-			// thisBudgetDefList's record; Cancel nulls thisBudgetDefList.
+			// thisBudgetDefList's record; Cancel nulls thisBudgetDefList, and the close box
+			// leaves the dialog without Finish's OK.
 			FenmevelBudgetDefList edited = null;
-			if (thisBudgetDefList != null)
+			if (DialogResult == DialogResult.OK && thisBudgetDefList != null)
 			{
 				edited = new FenmevelBudgetDefList();
 				edited.AddRange(thisModelDefList);
@@ -1447,7 +1450,8 @@ namespace VelteVio.Wizard
 			thisFringeList = new FenmevelUserFringeList();
 			ShowDialog();
 			tcWiz.SelectedTab.Hide();
-			return thisFringeList;
+			// Only Finish (OK) returns the edits; Cancel and the close box return null.
+			return DialogResult == DialogResult.OK ? thisFringeList : null;
 		}
 
 		#endregion
@@ -1501,6 +1505,13 @@ namespace VelteVio.Wizard
 			{
 				// Grid edits are copied into the lists before the page changes.
 				DoUserLists();
+				// The model's details and fringes take the names changed on the edit page.
+				if(tcWiz.SelectedIndex == 5 && thisBudget != null && thisBudgetDefList.RenamedDefList != null)
+					foreach(FenmevelStringPair p in thisBudgetDefList.RenamedDefList)
+						thisBudget.RenameDefInBudget(p.oldString, p.newString);
+				if(tcWiz.SelectedIndex == 6 && thisBudget != null && thisFringeList.RenamedFringeList != null)
+					foreach(FenmevelStringPair p in thisFringeList.RenamedFringeList)
+						thisBudget.RenameFringeInBudget(p.oldString, p.newString);
 				trackBarTab.Value -= 1;
 			}
 		}
@@ -1559,6 +1570,8 @@ namespace VelteVio.Wizard
                     }
                     catch { }
 					ModifyDefs(thisModelDefList, FenmevelDef.variableScope.ScopeModel);
+					// Renames of an earlier opening were applied by Next or dropped by Cancel.
+					thisBudgetDefList.RenamedDefList = null;
 					// Every pair of rows is compared trimmed and case-insensitively, and both rows
 					// of a match turn red, so "Rate" and " rate " count as duplicates. This runs
 					// before the placeholder is added, which lets j reach RowCount.
@@ -1656,6 +1669,7 @@ namespace VelteVio.Wizard
 				if (thisFringeList != null) 
 				{
 					FenmevelFringeEdit.PopulateGrid(gridFringe, thisFringeList);
+					thisFringeList.RenamedFringeList = null;
 					SetEditPage();
 					tcWiz.SelectedIndex = 6;
 				}
@@ -2250,19 +2264,20 @@ namespace VelteVio.Wizard
 										// rename record.
 										thisBudgetDefList.RenamedDefList.Add(new FenmevelStringPair(sOldCol, sNewCol));
 										// Red marks a duplicate. The renamed row is cleared first,
-										// then the rows still holding the old name are counted,
-										// placeholder excluded. If only one is left it is no
-										// longer a duplicate and turns black too. With three
-										// "Rate" rows, renaming one leaves two red; with two, the
-										// survivor turns black.
+										// then the other rows still holding the old name are
+										// counted, placeholder excluded (the renamed row keeps the
+										// old name until the edit is committed). If only one is
+										// left it is no longer a duplicate and turns black too.
+										// With three "Rate" rows, renaming one leaves two red;
+										// with two, the survivor turns black.
 										if(gridEdit[iCell,1].TextColor == Color.Red)
 										{
 											gridEdit[iCell,1].TextColor = Color.Black;
 											int j = 0;
 											int k = 0;
-											for(int i = 1; i < gridEdit.RowCount-1; i++)
+											for(int i = 1; i < gridEdit.RowCount; i++)
 											{
-												if(gridEdit[i,1].Text == sOldCol)
+												if(i != iCell && gridEdit[i,1].Text == sOldCol)
 												{
 													j++;
 													k = i;

@@ -120,6 +120,45 @@ namespace Main.Tests
 		}
 
 		/// <summary>
+		/// A definition and a fringe renamed on the wizard's edit pages are renamed in the new
+		/// budget's details and accounts, and the next Edit > Definitions records no rename.
+		/// </summary>
+		[Fact]
+		public void NamesChangedInTheWizardReachTheNewBudgetOnce()
+		{
+			new FenmevelWizard();
+			FenmevelRegistry registry = new FenmevelRegistry();
+			registry.pathToTemplate = Shipped.ModelsFolder();
+			FenmevelWizard.TemplateList = null;
+			Play(delegate(Form wizard)
+			{
+				Field<Button>(wizard, "btnNext").PerformClick();
+				Field<Button>(wizard, "btnNext").PerformClick();
+				foreach (string grid in new[] { "gridEdit", "gridFringe" })
+				{
+					Field<Button>(wizard, grid == "gridEdit" ? "btnModifyDef" : "btnModifyFringe").PerformClick();
+					GridControl g = Field<GridControl>(wizard, grid);
+					g.CurrentCell.Activate(1, 1);
+					g.CurrentCell.BeginEdit(false);
+					g.CurrentCell.ControlText = "Night";
+					g.CurrentCell.Activate(1, 2);
+					Field<Button>(wizard, "btnNext").PerformClick();
+				}
+				Field<Button>(wizard, "btnFinish").PerformClick();
+			});
+			FenmevelBudget budget = FenmevelWizard.StartWizardDialog(registry);
+			FenmevelWizard.CloseWizardWaitMessage();
+			Play(delegate(Form wizard) { Field<Button>(wizard, "btnFinish").PerformClick(); });
+			FenmevelBudgetDefList edited = FenmevelWizard.EditBudgetDefList(budget.BudgetDefList);
+			FenmevelWizard.CloseWizardWaitMessage();
+
+			FenmevelAccount act = (FenmevelAccount)((FenmevelCategory)budget.Topsheet.listCat[0]).listAct[0];
+			Assert.Equal("Night", ((FenmevelDetail)act.ListDetail[0]).sRate);
+			Assert.NotNull(act.listFringe.FindFringeByName("Night"));
+			Assert.Null(edited.RenamedDefList);
+		}
+
+		/// <summary>
 		/// With no models listed the wizard opens on the model list editor, Back and Finish off;
 		/// Cancel there goes to model choice.
 		/// </summary>
@@ -142,6 +181,78 @@ namespace Main.Tests
 			});
 			Assert.Null(FenmevelWizard.StartWizardDialog(new FenmevelRegistry()));
 			Assert.Equal(new object[] { "tabPage8", false, false, "tabPage2" }, shown.ToArray());
+		}
+
+		/// <summary>
+		/// Clearing the name of the middle one of three definitions, and of three fringes, drops
+		/// that row alone.
+		/// </summary>
+		[Fact]
+		public void ClearingANameInTheMiddleDropsThatRowAlone()
+		{
+			FenmevelAccount act;
+			FenmevelDetail detail;
+			FenmevelBudget budget = MainForm.OneLineBudget(out act, out detail);
+			foreach (string name in new[] { "Days", "Fee" })
+			{
+				FenmevelDef def = new FenmevelDef();
+				def.Name = name;
+				def.Rate = "5";
+				budget.BudgetDefList.Add(def);
+				FenmevelFringe fringe = new FenmevelFringe();
+				fringe.Name = name;
+				fringe.Rate = "5";
+				budget.UserFringeList.Add(fringe);
+			}
+			using (MainForm main = new MainForm(budget))
+			{
+				foreach (string grid in new[] { "gridEdit", "gridFringe" })
+				{
+					new FenmevelWizard();
+					Play(delegate(Form wizard)
+					{
+						GridControl g = Field<GridControl>(wizard, grid);
+						g.CurrentCell.Activate(2, 1);
+						g.CurrentCell.BeginEdit(false);
+						g.CurrentCell.ControlText = "";
+						g.CurrentCell.Activate(1, 1);
+						Field<Button>(wizard, "btnFinish").PerformClick();
+					});
+					main.Call(grid == "gridEdit" ? "btnEditDef_Click" : "btnEditFringe_Click", null, null);
+				}
+
+				ArrayList names = new ArrayList();
+				foreach (FenmevelDef def in budget.BudgetDefList)
+					names.Add(def.Name);
+				foreach (FenmevelFringe fringe in budget.UserFringeList)
+					names.Add(fringe.Name);
+				Assert.Equal(new object[] { "Crew", "Fee", "Tax", "Fee" }, names.ToArray());
+			}
+		}
+
+		/// <summary>
+		/// Closing the definition and the fringe editor with the window's close box keeps the
+		/// budget's lists, as Cancel does.
+		/// </summary>
+		[Fact]
+		public void ClosingTheEditorsWindowKeepsTheBudgetsLists()
+		{
+			FenmevelAccount act;
+			FenmevelDetail detail;
+			FenmevelBudget budget = MainForm.OneLineBudget(out act, out detail);
+			using (MainForm main = new MainForm(budget))
+			{
+				foreach (string handler in new[] { "btnEditDef_Click", "btnEditFringe_Click" })
+				{
+					new FenmevelWizard();
+					Play(delegate(Form wizard) { wizard.Close(); });
+					main.Call(handler, null, null);
+				}
+
+				Assert.Equal("100", budget.BudgetDefList.GetRateByName("Crew"));
+				Assert.Equal(200m, detail.Cost);
+				Assert.Equal("10", budget.UserFringeList.FindFringeByName("Tax")?.Rate);
+			}
 		}
 
 		[Fact]
