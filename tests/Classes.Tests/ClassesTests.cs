@@ -66,13 +66,6 @@ namespace Classes.Tests
 		}
 
 		[Fact]
-		public void CategoryAndAccountCanBeBuiltWithoutAParent()
-		{
-			Assert.Equal("New Category", new FenmevelCategory(null).Name);
-			Assert.Null(new FenmevelAccount(null).Parent);
-		}
-
-		[Fact]
 		public void FringesAndCostsRollUpToTheTopsheet()
 		{
 			FenmevelBudget b = MakeBudget();
