@@ -13,6 +13,6 @@ public static class Shipped
 		DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
 		while (!File.Exists(Path.Combine(d.FullName, "GreatBudget.sln")))
 			d = d.Parent;
-		return Path.Combine(d.FullName, "006_Greatbudget", "Models");
+		return Path.Combine(d.FullName, "Greatbudget", "Models");
 	}
 }
