@@ -1693,7 +1693,7 @@ namespace VelteVio.Wizard
 					{
 						gridEdit.Rows.RemoveRange(i, i);
 					}
-					catch {}	// This may occur if trying to delet the new row
+					catch {}	// This may occur if trying to delete the new row
 				}
 			}
 		}
@@ -1774,7 +1774,7 @@ namespace VelteVio.Wizard
 					{
 						gridFringe.Rows.RemoveRange(i, i);
 					}
-					catch {}	// This may occur if trying to delet the new row
+					catch {}	// This may occur if trying to delete the new row
 				}
 			}
 		}
@@ -1898,7 +1898,7 @@ namespace VelteVio.Wizard
 		/// DoUserLists - this assigns the user added definitions and fringes to the budget
 		/// </summary>
 		private void DoUserLists()
-		{	// Check if Definitions were changes
+		{	// Check if Definitions were changed
 			// Only edit pages 5 and 6 hold grid data; on other pages this does nothing.
 			if(tcWiz.SelectedIndex == 5)
 				BuildNewDefList();
@@ -2311,7 +2311,7 @@ namespace VelteVio.Wizard
 								break;
 						} // switch(gridEdit.CurrentCell.ColIndex)
 					} //IF(sNewCol != sOldCol)
-				} //If there is anythingg on the table
+				} //If there is anything on the table
 			} // TRY
 			catch {}
 			return bChanged;
@@ -2368,7 +2368,7 @@ namespace VelteVio.Wizard
 								break;
 						} // switch(gridFringe.CurrentCell.ColIndex)
 					} //IF(sNewCol != sOldCol)
-				} //If there is anythingg on the table
+				} //If there is anything on the table
 			} // TRY
 			catch {}
 			return bChanged;
