@@ -79,13 +79,13 @@ namespace VelteVio.Wizard
 								// Text before the first template element leaves tmpTemplateDesc
 								// null and throws, which the inner catch turns into an early stop.
 								if(tmpStr=="name")
-									tmpTemplateDesc.templateName=myXMLTextReader.Value.ToString();
+									tmpTemplateDesc.templateName=myXMLTextReader.Value;
 								if(tmpStr=="description")
-									tmpTemplateDesc.templateDesc=myXMLTextReader.Value.ToString();
+									tmpTemplateDesc.templateDesc=myXMLTextReader.Value;
 								if(tmpStr=="filename")
-									tmpTemplateDesc.filename=myXMLTextReader.Value.ToString();
+									tmpTemplateDesc.filename=myXMLTextReader.Value;
 								if(tmpStr=="modelpath")
-									tmpTemplateDesc.modelPath=myXMLTextReader.Value.ToString();
+									tmpTemplateDesc.modelPath=myXMLTextReader.Value;
 								break;
 						}
 					}

@@ -2120,11 +2120,11 @@ namespace VelteVio.Wizard
 				oItem.SubItems.Add(oDef.Rate);
 				lvDef.Items.Add(oItem);
 				// Model definitions are listed first, then the budget's own (ScopeFile).
-				oDef.Scope = (FenmevelDef.variableScope)FenmevelDef.variableScope.ScopeModel;
+				oDef.Scope = FenmevelDef.variableScope.ScopeModel;
 			}
 			foreach(FenmevelDef oDef in thisBudgetDefList)
 			{
-				oDef.Scope = (FenmevelDef.variableScope)FenmevelDef.variableScope.ScopeFile;
+				oDef.Scope = FenmevelDef.variableScope.ScopeFile;
 				ListViewItem oItem = new ListViewItem(oDef.Name);
 				oItem.SubItems.Add(oDef.Rate);
 				lvDef.Items.Add(oItem);
@@ -2259,7 +2259,7 @@ namespace VelteVio.Wizard
 									{	// allow rename
 										if(thisBudgetDefList.RenamedDefList == null)
 											thisBudgetDefList.RenamedDefList = new FenmevelRenamedDefList();
-										int iCell = (int)gridEdit.CurrentCell.RowIndex;
+										int iCell = gridEdit.CurrentCell.RowIndex;
 										// The old and new names are kept as a pair in the list's
 										// rename record.
 										thisBudgetDefList.RenamedDefList.Add(new FenmevelStringPair(sOldCol, sNewCol));
@@ -2421,7 +2421,7 @@ namespace VelteVio.Wizard
 			SetEditPage();
 			tcWiz.SelectedIndex = 7;
 			lbInclude.Items.Clear();
-			((ArrayList)plannedModelList).Clear();
+			plannedModelList.Clear();
 			// This is bounded by lbModel's count but indexes myModelList. SetModelList fills
 			// lbModel from myModelList in the same order, so the two stay aligned.
 			for(int i=0; i<lbModel.Items.Count; i++)
