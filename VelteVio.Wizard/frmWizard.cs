@@ -1684,7 +1684,7 @@ namespace VelteVio.Wizard
 		{
 			// Row 0 is the header and the last row is the placeholder, so only rows 1 to RowCount
 			// - 1 can be removed. RemoveRange(i, i) removes that one row.
-			if(e.KeyValue == 46)	// Only the delete key
+			if(e.KeyValue == (int)Keys.Delete)	// Only the delete key
 			{
 				int i = gridEdit.CurrentCell.RowIndex;
 				if(i > 0 & i < gridEdit.RowCount)
@@ -1765,7 +1765,7 @@ namespace VelteVio.Wizard
 
 		private void gridFringe_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if(e.KeyValue == 46)	// Only the delete key
+			if(e.KeyValue == (int)Keys.Delete)	// Only the delete key
 			{
 				int i = gridFringe.CurrentCell.RowIndex;
 				if(i > 0 & i < gridFringe.RowCount)
