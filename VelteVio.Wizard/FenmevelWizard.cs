@@ -69,15 +69,13 @@ namespace VelteVio.Wizard
 		{
 			myWizard.StartPosition=System.Windows.Forms.FormStartPosition.CenterScreen;
 			myWizard.ShowInTaskbar = false;
-			FenmevelBudgetDefList toReturn=myWizard.ShowEditUserDefPage(aList);
-			return toReturn;
+			return myWizard.ShowEditUserDefPage(aList);
 		}
 		public static FenmevelUserFringeList EditUserFringeList(FenmevelUserFringeList aList)
 		{
 			myWizard.StartPosition=System.Windows.Forms.FormStartPosition.CenterScreen;
 			myWizard.ShowInTaskbar = false;
-			FenmevelUserFringeList toReturn=myWizard.ShowEditUserFringePage(aList);
-			return toReturn;
+			return myWizard.ShowEditUserFringePage(aList);
 		}
 		public static string GetModelPath()
 		{

@@ -2073,7 +2073,6 @@ namespace VelteVio.Wizard
 
 		private FenmevelUserFringeList GetModelFringes()
 		{
-			FenmevelUserFringeList oFringes = null;
 			if(m_modelName != null && m_modelName.Length == 0)	// If no model selected, use default database
 				m_modelName = "My Great Budget.gmb";
 			string sFileName = FenmevelWizard.GetModelPath();
@@ -2081,8 +2080,7 @@ namespace VelteVio.Wizard
 			sFileName += @"\"+m_modelName+".gmf";
 			thisFringeList = new FenmevelUserFringeList();
 			thisFringeList.LoadFromFile(sFileName);
-			oFringes = thisFringeList;		
-			return oFringes;
+			return thisFringeList;
 		}
 
 		private void GetSelectedModel()
