@@ -39,12 +39,12 @@ namespace VelteVio.Wizard
 					aGrid.RowCount=OldRowCount + aDefList.Count;
 					
 					int n=1;
-					foreach(FenmevelDef local in aDefList)
+					foreach(FenmevelDef oDef in aDefList)
 					{
-						aGrid[OldRowCount + n,1].Text=local.Name;						
-						aGrid[OldRowCount + n,2].Text=local.Rate;
+						aGrid[OldRowCount + n,1].Text=oDef.Name;						
+						aGrid[OldRowCount + n,2].Text=oDef.Rate;
 						aGrid[OldRowCount + n,2].HorizontalAlignment=GridHorizontalAlignment.Right;
-						aGrid[OldRowCount + n,3].Text=local.Desc;						
+						aGrid[OldRowCount + n,3].Text=oDef.Desc;						
 						n++;
 					}
 					// Without a vertical scrollbar the description column takes the 20 pixels the
