@@ -1684,7 +1684,7 @@ namespace VelteVio.Wizard
 		{
 			// Row 0 is the header and the last row is the placeholder, so only rows 1 to RowCount
 			// - 1 can be removed. RemoveRange(i, i) removes that one row.
-			if(e.KeyValue == 46)	// Only the delete key
+			if(e.KeyValue == (int)Keys.Delete)	// Only the delete key
 			{
 				int i = gridEdit.CurrentCell.RowIndex;
 				if(i > 0 & i < gridEdit.RowCount)
@@ -1693,7 +1693,7 @@ namespace VelteVio.Wizard
 					{
 						gridEdit.Rows.RemoveRange(i, i);
 					}
-					catch {}	// This may occur if trying to delet the new row
+					catch {}	// This may occur if trying to delete the new row
 				}
 			}
 		}
@@ -1765,7 +1765,7 @@ namespace VelteVio.Wizard
 
 		private void gridFringe_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if(e.KeyValue == 46)	// Only the delete key
+			if(e.KeyValue == (int)Keys.Delete)	// Only the delete key
 			{
 				int i = gridFringe.CurrentCell.RowIndex;
 				if(i > 0 & i < gridFringe.RowCount)
@@ -1774,7 +1774,7 @@ namespace VelteVio.Wizard
 					{
 						gridFringe.Rows.RemoveRange(i, i);
 					}
-					catch {}	// This may occur if trying to delet the new row
+					catch {}	// This may occur if trying to delete the new row
 				}
 			}
 		}
@@ -1898,7 +1898,7 @@ namespace VelteVio.Wizard
 		/// DoUserLists - this assigns the user added definitions and fringes to the budget
 		/// </summary>
 		private void DoUserLists()
-		{	// Check if Definitions were changes
+		{	// Check if Definitions were changed
 			// Only edit pages 5 and 6 hold grid data; on other pages this does nothing.
 			if(tcWiz.SelectedIndex == 5)
 				BuildNewDefList();
@@ -2073,7 +2073,6 @@ namespace VelteVio.Wizard
 
 		private FenmevelUserFringeList GetModelFringes()
 		{
-			FenmevelUserFringeList oFringes = null;
 			if(m_modelName != null && m_modelName.Length == 0)	// If no model selected, use default database
 				m_modelName = "My Great Budget.gmb";
 			string sFileName = FenmevelWizard.GetModelPath();
@@ -2081,8 +2080,7 @@ namespace VelteVio.Wizard
 			sFileName += @"\"+m_modelName+".gmf";
 			thisFringeList = new FenmevelUserFringeList();
 			thisFringeList.LoadFromFile(sFileName);
-			oFringes = thisFringeList;		
-			return oFringes;
+			return thisFringeList;
 		}
 
 		private void GetSelectedModel()
@@ -2120,11 +2118,11 @@ namespace VelteVio.Wizard
 				oItem.SubItems.Add(oDef.Rate);
 				lvDef.Items.Add(oItem);
 				// Model definitions are listed first, then the budget's own (ScopeFile).
-				oDef.Scope = (FenmevelDef.variableScope)FenmevelDef.variableScope.ScopeModel;
+				oDef.Scope = FenmevelDef.variableScope.ScopeModel;
 			}
 			foreach(FenmevelDef oDef in thisBudgetDefList)
 			{
-				oDef.Scope = (FenmevelDef.variableScope)FenmevelDef.variableScope.ScopeFile;
+				oDef.Scope = FenmevelDef.variableScope.ScopeFile;
 				ListViewItem oItem = new ListViewItem(oDef.Name);
 				oItem.SubItems.Add(oDef.Rate);
 				lvDef.Items.Add(oItem);
@@ -2259,7 +2257,7 @@ namespace VelteVio.Wizard
 									{	// allow rename
 										if(thisBudgetDefList.RenamedDefList == null)
 											thisBudgetDefList.RenamedDefList = new FenmevelRenamedDefList();
-										int iCell = (int)gridEdit.CurrentCell.RowIndex;
+										int iCell = gridEdit.CurrentCell.RowIndex;
 										// The old and new names are kept as a pair in the list's
 										// rename record.
 										thisBudgetDefList.RenamedDefList.Add(new FenmevelStringPair(sOldCol, sNewCol));
@@ -2311,7 +2309,7 @@ namespace VelteVio.Wizard
 								break;
 						} // switch(gridEdit.CurrentCell.ColIndex)
 					} //IF(sNewCol != sOldCol)
-				} //If there is anythingg on the table
+				} //If there is anything on the table
 			} // TRY
 			catch {}
 			return bChanged;
@@ -2368,7 +2366,7 @@ namespace VelteVio.Wizard
 								break;
 						} // switch(gridFringe.CurrentCell.ColIndex)
 					} //IF(sNewCol != sOldCol)
-				} //If there is anythingg on the table
+				} //If there is anything on the table
 			} // TRY
 			catch {}
 			return bChanged;
@@ -2421,7 +2419,7 @@ namespace VelteVio.Wizard
 			SetEditPage();
 			tcWiz.SelectedIndex = 7;
 			lbInclude.Items.Clear();
-			((ArrayList)plannedModelList).Clear();
+			plannedModelList.Clear();
 			// This is bounded by lbModel's count but indexes myModelList. SetModelList fills
 			// lbModel from myModelList in the same order, so the two stay aligned.
 			for(int i=0; i<lbModel.Items.Count; i++)
