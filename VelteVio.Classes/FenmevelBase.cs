@@ -58,7 +58,7 @@ namespace VelteVio.Classes
 		}//End-Parent
 		//*******************
 		//* PROPERTY:	IsAdjusted
-		//* TUPE:		bool
+		//* TYPE:		bool
 		//*******************
 		public bool IsAdjusted
 		{
@@ -69,7 +69,7 @@ namespace VelteVio.Classes
 		}//End-IsAdjusted
 		//*******************
 		//* PROPERTY:	Cost
-		//* TUPE:		decimal
+		//* TYPE:		decimal
 		//*******************
 		public decimal Cost
 		{
@@ -79,7 +79,7 @@ namespace VelteVio.Classes
 		}//End-Cost
 		//*******************
 		//* PROPERTY:	Name
-		//* TUPE:		string
+		//* TYPE:		string
 		//*******************
 		public string Name
 		{
@@ -88,7 +88,7 @@ namespace VelteVio.Classes
 		}//End-Name
 		//*******************
 		//* PROPERTY:	Desc
-		//* TUPE:		string
+		//* TYPE:		string
 		//*******************
 		public string Desc
 		{

@@ -228,7 +228,7 @@ namespace VelteVio.Classes
 				foreach( FenmevelAccount da in dc.listAct )
 					foreach( FenmevelDetail dd in da.ListDetail )
 						dd.ModifyDefName ( aOldName, aNewName );
-		}//End-RenameDefinBudget
+		}//End-RenameDefInBudget
 		//*******************
 		//* METHOD:	UpdateFringeValues
 		//*******************

@@ -282,7 +282,7 @@ namespace VelteVio.Classes{
                                 break;
                         }
                      }
-                     // need to do this in case there is a sem colon in filename
+                     // need to do this in case there is a semicolon in filename
                      string fileName = RemoveSemiColon(aFullPath);
                      // Once reading finishes, the name always comes from the file path, which
                      // overwrites any name read from the file.

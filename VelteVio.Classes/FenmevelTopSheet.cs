@@ -1,7 +1,7 @@
 namespace VelteVio.Classes
 {
 	/// <summary>
-	/// FenmevelTopsheet represents the Topsheet tab in the budget. It inherits from FenmevelCatGroup.
+	/// FenmevelTopsheet represents the Topsheet tab in the budget. It inherits from FenmevelCatgroup.
 	/// </summary>
 	public class FenmevelTopsheet: FenmevelCatgroup
 	{

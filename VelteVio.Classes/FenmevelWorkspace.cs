@@ -1,7 +1,7 @@
 namespace VelteVio.Classes
 {
 	/// <summary>
-	/// FenmevelWorkspace represents a worksheet in the dataset. It inherits from FenmevelCatGroup
+	/// FenmevelWorkspace represents a worksheet in the dataset. It inherits from FenmevelCatgroup
 	/// </summary>
 	public class FenmevelWorkspace:FenmevelCatgroup
 	{
@@ -9,7 +9,7 @@ namespace VelteVio.Classes
 
 		#region Constructors (1) 
 		/// <summary>
-		/// Constructor witout parameters.
+		/// Constructor without parameters.
 		/// </summary>
 		public FenmevelWorkspace()
 		{
