@@ -93,7 +93,7 @@ namespace VelteVio.Classes{
 								//load everything into the proper object from xml
 								
 
-                                if (strElementName =="name")group.Name = textReader.Value.ToString();
+                                if (strElementName =="name")group.Name = textReader.Value;
                                 // While group is still the plain FenmevelGroup created at the start,
                                 // only topsheet-level fields have been read, so their values go to
                                 // topsheet. After the first cat or act element they go to that
@@ -101,8 +101,8 @@ namespace VelteVio.Classes{
                                 if (strElementName == "goal" ){
                                     System.Type aType = group.GetType();
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.goal = textReader.Value.ToString();
-                                    else group.goal = textReader.Value.ToString();
+                                        topsheet.goal = textReader.Value;
+                                    else group.goal = textReader.Value;
                                 }
                                 // The total is only applied to the top sheet. Category and account
                                 // totals are not read from the file and are not written by
@@ -110,49 +110,49 @@ namespace VelteVio.Classes{
                                 if (strElementName == "total"){
                                     System.Type aType = group.GetType();
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.Cost = Convert.ToDecimal(textReader.Value.ToString());
+                                        topsheet.Cost = Convert.ToDecimal(textReader.Value);
                                 }
                                 if (strElementName == "ismodified"){
                                     System.Type aType = group.GetType();
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.IsAdjusted = Convert.ToBoolean(textReader.Value.ToString());
-                                    else group.IsAdjusted = Convert.ToBoolean(textReader.Value.ToString());
+                                        topsheet.IsAdjusted = Convert.ToBoolean(textReader.Value);
+                                    else group.IsAdjusted = Convert.ToBoolean(textReader.Value);
                                 }
 
                                 if (strElementName =="desc"){
                                     System.Type aType = group.GetType();
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.Desc = textReader.Value.ToString();
-                                    else group.Desc =textReader.Value.ToString();
+                                        topsheet.Desc = textReader.Value;
+                                    else group.Desc =textReader.Value;
                                 }
                                 if (strElementName == "max"){
                                     System.Type aType = group.GetType();
                                 if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                    topsheet.range.max =Convert.ToInt32( textReader.Value.ToString());
-                                else group.range.max = Convert.ToInt32(textReader.Value.ToString());
+                                    topsheet.range.max =Convert.ToInt32( textReader.Value);
+                                else group.range.max = Convert.ToInt32(textReader.Value);
                                 }
                                 if (strElementName =="min"){
                                     System.Type aType = group.GetType();
                                     
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.range.min =Convert.ToInt32(textReader.Value.ToString());
-                                    else group.range.min =Convert.ToInt32(textReader.Value.ToString());
+                                        topsheet.range.min =Convert.ToInt32(textReader.Value);
+                                    else group.range.min =Convert.ToInt32(textReader.Value);
                                 }
                                 if (strElementName =="dropdownRisk"){
                                     System.Type aType = group.GetType();
                                     
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.range.dropDownRisk =Convert.ToInt32(textReader.Value.ToString());
-                                    else group.range.dropDownRisk =Convert.ToInt32(textReader.Value.ToString());
+                                        topsheet.range.dropDownRisk =Convert.ToInt32(textReader.Value);
+                                    else group.range.dropDownRisk =Convert.ToInt32(textReader.Value);
                                 }
 
                                 if (strElementName =="forceUse"){
                                     System.Type aType = group.GetType();
                                     
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.range.forceUse =Convert.ToBoolean(textReader.Value.ToString());
+                                        topsheet.range.forceUse =Convert.ToBoolean(textReader.Value);
                                     else
-                                        group.range.forceUse =Convert.ToBoolean(textReader.Value.ToString());
+                                        group.range.forceUse =Convert.ToBoolean(textReader.Value);
                                 }
                                 // The element name is spelled "rangeCofidence" to match what
                                 // SaveRange writes. Changing one spelling without the other stops
@@ -161,24 +161,24 @@ namespace VelteVio.Classes{
                                     System.Type aType = group.GetType();
                                     
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.range.rangeConfidence =Convert.ToInt32(textReader.Value.ToString());
+                                        topsheet.range.rangeConfidence =Convert.ToInt32(textReader.Value);
                                     else
-                                        group.range.rangeConfidence =Convert.ToInt32(textReader.Value.ToString());
+                                        group.range.rangeConfidence =Convert.ToInt32(textReader.Value);
                                 }
                                 if (strElementName =="rangeCurve"){
                                     System.Type aType = group.GetType();
                                     
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.range.rangeCurve =Convert.ToInt32(textReader.Value.ToString());
+                                        topsheet.range.rangeCurve =Convert.ToInt32(textReader.Value);
                                     else
-                                        group.range.rangeCurve =Convert.ToInt32(textReader.Value.ToString());
+                                        group.range.rangeCurve =Convert.ToInt32(textReader.Value);
                                 }
                                 if (strElementName =="rangeComment"){
                                     System.Type aType = group.GetType();
 
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.range.comment =Convert.ToString(textReader.Value.ToString());
-                                    else group.range.comment =Convert.ToString(textReader.Value.ToString());
+                                        topsheet.range.comment =textReader.Value;
+                                    else group.range.comment =textReader.Value;
                                 }
 
 
@@ -188,43 +188,43 @@ namespace VelteVio.Classes{
                                 if (strElementName =="reviewGoal"){
                                     System.Type aType = group.GetType();
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.GroupReview.Goal =textReader.Value.ToString();
+                                        topsheet.GroupReview.Goal =textReader.Value;
                                     else
-                                        group.GroupReview.Goal =textReader.Value.ToString();
+                                        group.GroupReview.Goal =textReader.Value;
                                 }
                                 if (strElementName =="reviewName"){
                                     System.Type aType = group.GetType();
                                     
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.GroupReview.Reviewer =textReader.Value.ToString();
+                                        topsheet.GroupReview.Reviewer =textReader.Value;
                                     else
-                                        group.GroupReview.Reviewer =textReader.Value.ToString();
+                                        group.GroupReview.Reviewer =textReader.Value;
                                 }
                                 if (strElementName =="reviewRisk"){
                                     System.Type aType = group.GetType();
                                     
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.GroupReview.Risk =Convert.ToInt32(textReader.Value.ToString());
+                                        topsheet.GroupReview.Risk =Convert.ToInt32(textReader.Value);
                                     else
-                                        group.GroupReview.Risk =Convert.ToInt32(textReader.Value.ToString());
+                                        group.GroupReview.Risk =Convert.ToInt32(textReader.Value);
                                 }
                                 if (strElementName =="reviewStatus"){
                                     System.Type aType = group.GetType();
                                     
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.GroupReview.Status =Convert.ToInt32(textReader.Value.ToString());
+                                        topsheet.GroupReview.Status =Convert.ToInt32(textReader.Value);
                                     else
-                                        group.GroupReview.Status =Convert.ToInt32(textReader.Value.ToString());
+                                        group.GroupReview.Status =Convert.ToInt32(textReader.Value);
                                 }
     
                                 if (strElementName =="reviewTotal"){
                                     System.Type aType = group.GetType();
                                     
                                     if (aType.ToString()== "VelteVio.Classes.FenmevelGroup")
-                                        topsheet.GroupReview.Total =textReader.Value.ToString();
+                                        topsheet.GroupReview.Total =textReader.Value;
                                     else
                                         group.GroupReview.Total =
-                                            textReader.Value.ToString();
+                                            textReader.Value;
                                 }
 
 
@@ -233,43 +233,43 @@ namespace VelteVio.Classes{
                                 // resulting exception fails the whole load, and the method returns
                                 // null.
                                 if (strElementName =="fringename") 
-                                    aFringe = new FenmevelFringe(group,textReader.Value.ToString());
+                                    aFringe = new FenmevelFringe(group,textReader.Value);
                                 if (strElementName == "fringerate") 
-                                    aFringe.Rate = textReader.Value.ToString();
+                                    aFringe.Rate = textReader.Value;
                                 // Detail fields go to the FenmevelDetail most recently created by a
                                 // "det" element.
-                                if (strElementName =="detail") aDetail.Desc = textReader.Value.ToString();
+                                if (strElementName =="detail") aDetail.Desc = textReader.Value;
 
                                 if (strElementName =="sR"){
-                                    aDetail.sRate =textReader.Value.ToString();
+                                    aDetail.sRate =textReader.Value;
                                 }
                                 if (strElementName=="dR"){
                                     // A numeric detail field that does not parse becomes 0 instead
                                     // of failing the load. For example, an empty or text value in
                                     // "dR" gives dRate = 0.
                                     try{
-                                        aDetail.dRate = Convert.ToDecimal(textReader.Value.ToString());
+                                        aDetail.dRate = Convert.ToDecimal(textReader.Value);
                                     }catch {aDetail.dRate = new decimal(0);}
                                 }
                                 if (strElementName =="ratelabel"){
-                                    aDetail.label=textReader.Value.ToString();
+                                    aDetail.label=textReader.Value;
                                 }
 
                                 if (strElementName == "sX" ){
-                                    aDetail.sX = textReader.Value.ToString();
+                                    aDetail.sX = textReader.Value;
                                 }
                                 if (strElementName =="dX"){
                                     try{
-                                        aDetail.dX=Convert.ToDecimal(textReader.Value.ToString());
+                                        aDetail.dX=Convert.ToDecimal(textReader.Value);
                                     }catch {aDetail.dX = new decimal(0);}
                                 }
 
                                 if (strElementName=="sQ"){
-                                    aDetail.sQ = textReader.Value.ToString();
+                                    aDetail.sQ = textReader.Value;
                                 }
                                 if (strElementName =="dQ"){
                                     try{
-                                        aDetail.dQ=Convert.ToDecimal(textReader.Value.ToString());
+                                        aDetail.dQ=Convert.ToDecimal(textReader.Value);
                                     }catch {aDetail.dQ = new decimal(0);}
                                 }
 
@@ -277,8 +277,8 @@ namespace VelteVio.Classes{
                                 // SaveXMLFull writes the budget name under "name", not "budget",
                                 // so this branch only fires for files that contain a "budget"
                                 // element.
-                                if (strElementName=="budget")  myBudget.Name=(textReader.Value.ToString());
-                                if (strElementName =="description")  myBudget.Desc=(textReader.Value.ToString());
+                                if (strElementName=="budget")  myBudget.Name=textReader.Value;
+                                if (strElementName =="description")  myBudget.Desc=textReader.Value;
                                 break;
                         }
                      }
@@ -436,7 +436,7 @@ namespace VelteVio.Classes{
                                 foreach(FenmevelFringe aFringe in aAct.listFringe){
                                     writer.WriteStartElement("fringe");
                                     writer.WriteElementString("fringename",aFringe.Name);
-                                    writer.WriteElementString("fringerate",aFringe.Rate.ToString());
+                                    writer.WriteElementString("fringerate",aFringe.Rate);
                                     writer.WriteEndElement();
                                 }    
                             writer.WriteEndElement();
@@ -472,14 +472,14 @@ namespace VelteVio.Classes{
             writer.WriteElementString("forceUse", r.forceUse.ToString());       
             writer.WriteElementString("rangeCofidence", r.rangeConfidence.ToString());       
             writer.WriteElementString("rangeCurve", r.rangeCurve.ToString());       
-            writer.WriteElementString("rangeComment", r.comment.ToString());                       
+            writer.WriteElementString("rangeComment", r.comment);                       
 		}
 		static void SaveReview(FenmevelGroupReview GroupReview ,XmlTextWriter writer){
-            writer.WriteElementString("reviewGoal", GroupReview.Goal.ToString());
-            writer.WriteElementString("reviewName", GroupReview.Reviewer.ToString());                       
+            writer.WriteElementString("reviewGoal", GroupReview.Goal);
+            writer.WriteElementString("reviewName", GroupReview.Reviewer);                       
             writer.WriteElementString("reviewRisk", GroupReview.Risk.ToString());       
             writer.WriteElementString("reviewStatus", GroupReview.Status.ToString());       
-            writer.WriteElementString("reviewTotal", GroupReview.Total.ToString());                       
+            writer.WriteElementString("reviewTotal", GroupReview.Total);                       
         }   
 
         /// <summary>
