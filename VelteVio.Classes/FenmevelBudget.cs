@@ -394,7 +394,7 @@ namespace VelteVio.Classes
 					//* CATEGORY
 					//*********
 
-					FenmevelCatgroup dg = (FenmevelCatgroup)(object)dc.Find ( aStr, bFindWholeWord );
+					FenmevelCatgroup dg = (FenmevelCatgroup)dc.Find ( aStr, bFindWholeWord );
 					if( dg != null )
 						if( !InList ( result, Topsheet.treenode) )
 							result.Add( Topsheet.treenode );
@@ -407,7 +407,7 @@ namespace VelteVio.Classes
 					if( bSearchAll )
 					{
 						FenmevelCategory	cat;
-						cat	= (FenmevelCategory)(object) da.Find( aStr, bFindWholeWord );
+						cat	= (FenmevelCategory) da.Find( aStr, bFindWholeWord );
 						if(cat != null)
 							if( !InList ( result, dc.treenode) )
 								result.Add ( dc.treenode );

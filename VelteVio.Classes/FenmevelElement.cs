@@ -19,7 +19,7 @@ namespace VelteVio.Classes
 		public VelteVio.Risk.FenmevelRange range;
 		public FenmevelGroupReview GroupReview;
 
-		public FenmevelGroup() : base((FenmevelGroup)null) 
+		public FenmevelGroup() : base(null) 
 		{
 			Parent = null;
 			goal = "";
@@ -103,7 +103,7 @@ namespace VelteVio.Classes
 			{
 				listDetail = new FenmevelList();
 				// The parent must be a FenmevelCategory, otherwise this cast throws.
-				FenmevelCategory category = (FenmevelCategory)(object)aParent;
+				FenmevelCategory category = (FenmevelCategory)aParent;
 				if(category.listAct != null)
 					category.listAct.Add(this);
 				
@@ -119,7 +119,7 @@ namespace VelteVio.Classes
 		{
 			SetCost();
 			if(Parent != null)
-				((FenmevelCategory)(object)Parent).UpdateTotal();
+				((FenmevelCategory)Parent).UpdateTotal();
 		}
 		protected void SetCost()
 		{
@@ -146,7 +146,7 @@ namespace VelteVio.Classes
 						decimal tmp = rate * Cost;
 						df.Cost = (tmp) / 100;
 						fringe += df.Cost;
-						((FenmevelCategory)(object)Parent).SetFringe(df.Name);
+						((FenmevelCategory)Parent).SetFringe(df.Name);
 					}
 					catch { }
 				}
