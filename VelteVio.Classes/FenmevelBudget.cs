@@ -284,9 +284,8 @@ namespace VelteVio.Classes
 		//*******************
 		public void DisplayInTree( TreeNodeCollection aNodes )
 		{
-				string whichtype = FullPath;
 				string[] tokens;
-				tokens = whichtype.Split('.');
+				tokens = FullPath.Split('.');
 				// The second dot-separated token is taken, so "a.b.gbx" gives "b"; both branches
 				// leave the image at 0.
 				string extension = tokens.Length > 1 ? tokens.GetValue(1).ToString() : "";

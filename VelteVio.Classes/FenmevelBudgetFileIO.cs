@@ -67,15 +67,13 @@ namespace VelteVio.Classes{
                                     // The new category adds itself to topsheet.listCat in its
                                     // constructor, and it becomes the current group for the fields
                                     // that follow.
-                                    FenmevelCategory aCat = new FenmevelCategory(topsheet);
-                                    aCategory =aCat;
+                                    aCategory =new FenmevelCategory(topsheet);
                                     group =aCategory;
                                 }
                                 else if (strElementName == "act"){
                                     // Accounts attach to the most recently read category, so an
                                     // "act" element has to follow its "cat" element.
-                                    FenmevelAccount aActivity =new FenmevelAccount(aCategory); 
-                                    aAccount =aActivity;
+                                    aAccount =new FenmevelAccount(aCategory);
                                     group = aAccount;
                                 }
                                 else if (strElementName =="det") aDetail = new FenmevelDetail(aAccount);

@@ -143,8 +143,7 @@ namespace VelteVio.Classes
 						// Rate is a percentage read in the current culture, so 7.5 on a cost of
 						// 200 gives 15.
 						decimal rate = Convert.ToDecimal(df.Rate, System.Globalization.CultureInfo.CurrentCulture);
-						decimal tmp = rate * Cost;
-						df.Cost = (tmp) / 100;
+						df.Cost = rate * Cost / 100;
 						fringe += df.Cost;
 						((FenmevelCategory)Parent).SetFringe(df.Name);
 					}
