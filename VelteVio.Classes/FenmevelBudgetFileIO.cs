@@ -313,11 +313,11 @@ namespace VelteVio.Classes{
 
             try{
                 temp =arrTemp[0];
-                string strTime = arrTemp[1];
+                string strSuffix = arrTemp[1];
                 char [] bSeparator ={'.'};
-                arrTemp = strTime.Split(bSeparator);
-                strTime = arrTemp.GetValue(1).ToString();
-                temp= temp + "." + strTime;
+                arrTemp = strSuffix.Split(bSeparator);
+                strSuffix = arrTemp.GetValue(1).ToString();
+                temp= temp + "." + strSuffix;
             }catch{}
             
             return temp;

@@ -23,12 +23,12 @@ namespace VelteVio.Classes
 
         protected void SetCost()
         {
-            decimal temp=0;
+            decimal total=0;
             foreach (FenmevelBase aBase in listCat)
             {
-                temp = temp + aBase.Cost;
+                total = total + aBase.Cost;
             }
-            this.Cost = temp;
+            this.Cost = total;
         }
 
         public void UpdateTotal()

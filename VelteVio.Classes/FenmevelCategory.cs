@@ -35,12 +35,12 @@ namespace VelteVio.Classes
 		#region Methods (3) 
         protected void SetCost()
         {
-            decimal temp=0;
+            decimal total=0;
             foreach (FenmevelBase aBase in listAct)
             {
-                temp = temp + aBase.Cost;
+                total = total + aBase.Cost;
             }
-            this.Cost = temp;
+            this.Cost = total;
         }
 
         /// <summary>
@@ -84,8 +84,8 @@ namespace VelteVio.Classes
 
                 this.fringe = this.listFringe.GetCost();
                
-                FenmevelCatgroup Cont = (FenmevelCatgroup) this.Parent;
-                if (Cont != null) Cont.SetFringe(aFringeName);
+                FenmevelCatgroup container = (FenmevelCatgroup) this.Parent;
+                if (container != null) container.SetFringe(aFringeName);
                 
         }catch{}
         }

@@ -123,12 +123,12 @@ namespace VelteVio.Classes
 		}
 		protected void SetCost()
 		{
-			decimal dtemp = 0;
+			decimal total = 0;
 
 			foreach(FenmevelBase db in listDetail)
-				dtemp += db.Cost;
+				total += db.Cost;
 
-			Cost = dtemp;
+			Cost = total;
 			UpdateFringeCost();
 		}
 		private void UpdateFringeCost()
