@@ -228,7 +228,7 @@ namespace VelteVio.Classes
 				foreach( FenmevelAccount da in dc.listAct )
 					foreach( FenmevelDetail dd in da.ListDetail )
 						dd.ModifyDefName ( aOldName, aNewName );
-		}//End-RenameDefinBudget
+		}//End-RenameDefInBudget
 		//*******************
 		//* METHOD:	UpdateFringeValues
 		//*******************
@@ -284,9 +284,8 @@ namespace VelteVio.Classes
 		//*******************
 		public void DisplayInTree( TreeNodeCollection aNodes )
 		{
-				string whichtype = FullPath;
 				string[] tokens;
-				tokens = whichtype.Split('.');
+				tokens = FullPath.Split('.');
 				// The second dot-separated token is taken, so "a.b.gbx" gives "b"; both branches
 				// leave the image at 0.
 				string extension = tokens.Length > 1 ? tokens.GetValue(1).ToString() : "";
@@ -394,7 +393,7 @@ namespace VelteVio.Classes
 					//* CATEGORY
 					//*********
 
-					FenmevelCatgroup dg = (FenmevelCatgroup)(object)dc.Find ( aStr, bFindWholeWord );
+					FenmevelCatgroup dg = (FenmevelCatgroup)dc.Find ( aStr, bFindWholeWord );
 					if( dg != null )
 						if( !InList ( result, Topsheet.treenode) )
 							result.Add( Topsheet.treenode );
@@ -407,7 +406,7 @@ namespace VelteVio.Classes
 					if( bSearchAll )
 					{
 						FenmevelCategory	cat;
-						cat	= (FenmevelCategory)(object) da.Find( aStr, bFindWholeWord );
+						cat	= (FenmevelCategory) da.Find( aStr, bFindWholeWord );
 						if(cat != null)
 							if( !InList ( result, dc.treenode) )
 								result.Add ( dc.treenode );

@@ -19,7 +19,7 @@ namespace VelteVio.Classes
 		public VelteVio.Risk.FenmevelRange range;
 		public FenmevelGroupReview GroupReview;
 
-		public FenmevelGroup() : base((FenmevelGroup)null) 
+		public FenmevelGroup() : base(null) 
 		{
 			Parent = null;
 			goal = "";
@@ -103,7 +103,7 @@ namespace VelteVio.Classes
 			{
 				listDetail = new FenmevelList();
 				// The parent must be a FenmevelCategory, otherwise this cast throws.
-				FenmevelCategory category = (FenmevelCategory)(object)aParent;
+				FenmevelCategory category = (FenmevelCategory)aParent;
 				if(category.listAct != null)
 					category.listAct.Add(this);
 				
@@ -119,16 +119,16 @@ namespace VelteVio.Classes
 		{
 			SetCost();
 			if(Parent != null)
-				((FenmevelCategory)(object)Parent).UpdateTotal();
+				((FenmevelCategory)Parent).UpdateTotal();
 		}
 		protected void SetCost()
 		{
-			decimal dtemp = 0;
+			decimal total = 0;
 
 			foreach(FenmevelBase db in listDetail)
-				dtemp += db.Cost;
+				total += db.Cost;
 
-			Cost = dtemp;
+			Cost = total;
 			UpdateFringeCost();
 		}
 		private void UpdateFringeCost()
@@ -143,10 +143,9 @@ namespace VelteVio.Classes
 						// Rate is a percentage read in the current culture, so 7.5 on a cost of
 						// 200 gives 15.
 						decimal rate = Convert.ToDecimal(df.Rate, System.Globalization.CultureInfo.CurrentCulture);
-						decimal tmp = rate * Cost;
-						df.Cost = (tmp) / 100;
+						df.Cost = rate * Cost / 100;
 						fringe += df.Cost;
-						((FenmevelCategory)(object)Parent).SetFringe(df.Name);
+						((FenmevelCategory)Parent).SetFringe(df.Name);
 					}
 					catch { }
 				}
