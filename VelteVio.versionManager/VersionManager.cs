@@ -15,7 +15,7 @@ namespace VelteVio.versionManager
 
 		#region startVersionManager dialog
 		/// <summary>
-		/// Start the mivinor dialog
+		/// Start the version manager dialog
 		/// </summary>
 		public FenmevelBudget StartversionManagerDialog(string versionPath)
 		{
