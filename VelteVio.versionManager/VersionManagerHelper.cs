@@ -63,17 +63,17 @@ namespace VelteVio.versionManager
 							// reading.
 							case XmlNodeType.Text:
 								if (currentElement == "name")
-									version.name = reader.Value.ToString();
+									version.name = reader.Value;
 								if (currentElement == "directory")
-									version.directory = reader.Value.ToString();
+									version.directory = reader.Value;
 								if (currentElement == "createdon")
-									version.createdOn = reader.Value.ToString();
+									version.createdOn = reader.Value;
 								if (currentElement == "createdby")
-									version.createdBy = reader.Value.ToString();
+									version.createdBy = reader.Value;
 								if (currentElement == "versionNumber")
-									version.versionCount = reader.Value.ToString();
+									version.versionCount = reader.Value;
 								if (currentElement == "description")
-									version.description = reader.Value.ToString();
+									version.description = reader.Value;
 							
 								break;
 						}
@@ -126,7 +126,7 @@ namespace VelteVio.versionManager
 					// A null description is left out of the file, and reading it back leaves the
 					// field null.
 					if (versionItem.description != null)
-						textWriter.WriteElementString("description", versionItem.description.ToString());
+						textWriter.WriteElementString("description", versionItem.description);
 					textWriter.WriteEndElement();
 				}
 			}
