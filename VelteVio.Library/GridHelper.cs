@@ -106,7 +106,7 @@ namespace VelteVio.Library
             aGrid.ReadOnly = false;
 
             aGrid.BackColor = System.Drawing.SystemColors.Window;
-            // Without name
+            //name
             aGrid.ColStyles[1].AllowEnter = false;
             aGrid.ColStyles[1].CellType = "TextBox";
             aGrid.ColStyles[1].BackColor = System.Drawing.SystemColors.Window;
@@ -173,7 +173,7 @@ namespace VelteVio.Library
             aGrid.ReadOnly = false;
 
             aGrid.BackColor = System.Drawing.SystemColors.Window;
-            // Without name
+            //name
             aGrid.ColStyles[1].AllowEnter = false;
             aGrid.ColStyles[1].CellType = "TextBox";
             aGrid.ColStyles[1].BackColor = System.Drawing.SystemColors.Window;
@@ -239,7 +239,7 @@ namespace VelteVio.Library
             aGrid.ReadOnly = false;
 
             aGrid.BackColor = System.Drawing.SystemColors.Window;
-            // Without name
+            //details
             aGrid.ColStyles[1].AllowEnter = false;
             aGrid.ColStyles[1].CellType = "TextBox";
             aGrid.ColStyles[1].BackColor = System.Drawing.SystemColors.Window;
