@@ -18,8 +18,7 @@ namespace VelteVio.Library
     /// </summary>
     static GridIconPaint iconPainter = InitializeResource();
     private static GridIconPaint InitializeResource(){
-    	GridIconPaint iP =	new GridIconPaint("CellButtons.",typeof (EllipsisCellButton).Assembly);
-    	return iP;
+    	return new GridIconPaint("CellButtons.",typeof (EllipsisCellButton).Assembly);
     }
     public EllipsisCellButton(GridTextBoxCellRenderer control) : base(control)
     {

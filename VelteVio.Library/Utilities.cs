@@ -123,8 +123,7 @@ namespace VelteVio.Library
 
                 // The line through the two points is evaluated anywhere, not only between them.
                 // For example, the points (0,0) and (2,10) give 25 at x = 5.
-                double y = x*slp + a;
-                return y;
+                return x*slp + a;
             }
             catch
             {
