@@ -53,8 +53,8 @@ namespace VelteVio.Risk
 				{
 					theRange.min = 15;
 					theRange.max = 15;
-					theRange.rangeCurve = 2;
-					theRange.rangeConfidence = 4;
+					theRange.rangeCurve = (int)FenmevelRange.FenmevelRangeCurve.Optimistic;
+					theRange.rangeConfidence = (int)FenmevelRange.FenmevelRangeConfidence.High;
 					theRange.comment = "";
 					theRange.forceUse = false;
 					break;
@@ -63,8 +63,8 @@ namespace VelteVio.Risk
 				{
 					theRange.min = 10;
 					theRange.max = 50;
-					theRange.rangeCurve = 0;
-					theRange.rangeConfidence = 3;
+					theRange.rangeCurve = (int)FenmevelRange.FenmevelRangeCurve.Bell;
+					theRange.rangeConfidence = (int)FenmevelRange.FenmevelRangeConfidence.Standard;
 					theRange.comment = "";
 					theRange.forceUse = false;
 					break;
@@ -73,8 +73,8 @@ namespace VelteVio.Risk
 				{
 					theRange.min = 10;
 					theRange.max = 100;
-					theRange.rangeCurve = 3;
-					theRange.rangeConfidence = 3;
+					theRange.rangeCurve = (int)FenmevelRange.FenmevelRangeCurve.Pessimistic;
+					theRange.rangeConfidence = (int)FenmevelRange.FenmevelRangeConfidence.Standard;
 					theRange.comment = "";
 					theRange.forceUse = false;
 					break;
@@ -83,8 +83,8 @@ namespace VelteVio.Risk
 				{
 					theRange.min = 10;
 					theRange.max = 200;
-					theRange.rangeCurve = 3;
-					theRange.rangeConfidence = 2;
+					theRange.rangeCurve = (int)FenmevelRange.FenmevelRangeCurve.Pessimistic;
+					theRange.rangeConfidence = (int)FenmevelRange.FenmevelRangeConfidence.Low;
 					theRange.comment = "";
 					theRange.forceUse = false;
 					break;
@@ -93,8 +93,8 @@ namespace VelteVio.Risk
 				{
 					theRange.min = 10;
 					theRange.max = 500;
-					theRange.rangeCurve = 3;
-					theRange.rangeConfidence = 1;
+					theRange.rangeCurve = (int)FenmevelRange.FenmevelRangeCurve.Pessimistic;
+					theRange.rangeConfidence = (int)FenmevelRange.FenmevelRangeConfidence.VeryLow;
 					theRange.comment = "";
 					theRange.forceUse = false;
 					break;
