@@ -66,8 +66,8 @@ namespace VelteVio.Risk
 						
 						// if the user has made a selection from the drop-down
 						// box, use it,
-						// otherwise apply the defults from the
-						// rangetable.txt file
+						// otherwise apply the defaults from the
+						// RangeTable
 						if(acct.range.dropDownRisk > -1)
 							acct.range.SetBasedOnDropDown();
 						
