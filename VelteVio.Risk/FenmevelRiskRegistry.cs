@@ -28,7 +28,7 @@ namespace VelteVio.Risk
 		protected void SetShowOnStart(bool doShow)
 		{
 			fShowOnStart = doShow;
-			RegistryKey currentUserKey = Registry.CurrentUser.CreateSubKey(@"Software\Example Vendor\Settings\Risk\Display");
+			RegistryKey currentUserKey = Registry.CurrentUser.CreateSubKey(tbUserPath+pathDisplaySettings);
 			currentUserKey.SetValue("ShowOnStart", fShowOnStart);
 			currentUserKey.Close();
 		}
@@ -46,7 +46,7 @@ namespace VelteVio.Risk
 
 		public void ReadRiskRegistry()
 		{
-			string tbSubKeyName = @"Software\Example Vendor\Settings\Risk\Display";
+			string tbSubKeyName = tbUserPath+pathDisplaySettings;
 			RegistryKey currentUserKey = Registry.CurrentUser.OpenSubKey(tbSubKeyName);
 
 			if (currentUserKey != null)
