@@ -36,8 +36,8 @@ namespace Greatbudget
 		{
 			// The fringe panel and list grow by however far the right splitter sits below its
 			// default of 120. At position 150 the panel is 96+30=126 and the list is 80+30=110.
-			pnlFringeList.Height = 96 + (splitRight.SplitPosition - SPLITRIGHTDEFALULT);
-			lvFringes.Height = 80 + (splitRight.SplitPosition - SPLITRIGHTDEFALULT);
+			pnlFringeList.Height = 96 + (splitRight.SplitPosition - SPLITRIGHTDEFAULT);
+			lvFringes.Height = 80 + (splitRight.SplitPosition - SPLITRIGHTDEFAULT);
 		}
 
 		private void splitLeft_SplitterMoved(object sender, System.Windows.Forms.SplitterEventArgs e)

@@ -73,7 +73,7 @@ namespace Greatbudget
 			return (short)(Control.IsKeyLocked((Keys)keyCode) ? 1 : 0);
 		}
 
-        const int SPLITRIGHTDEFALULT = 120;
+        const int SPLITRIGHTDEFAULT = 120;
         const int SPLITLEFTDEFAULT = 256;
 
         const int RIGHTTOPPANEL = 128;
