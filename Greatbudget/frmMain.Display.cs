@@ -146,8 +146,8 @@ namespace Greatbudget
       }
 
       // Both results are discarded. Res is overwritten immediately and then never read.
-      short Res = GetKeyState(20);
-      Res = GetKeyState(144);
+      short Res = GetKeyState(Keys.CapsLock);
+      Res = GetKeyState(Keys.NumLock);
       
       // size the columns of the grid
       if (myRegistry.windowGridWidthCol1 > 0)

@@ -174,8 +174,8 @@ namespace Greatbudget
 		{
 			if (InvokeRequired)
 				return;
-			string caps = (GetKeyState(20) & 1) == 1 ? "CAPS" : "";
-			string num = (GetKeyState(144) & 1) == 1 ? "NUM" : "";
+			string caps = (GetKeyState(Keys.CapsLock) & 1) == 1 ? "CAPS" : "";
+			string num = (GetKeyState(Keys.NumLock) & 1) == 1 ? "NUM" : "";
 			if (CapsLockPanel.Text != caps)
 				CapsLockPanel.Text = caps;
 			if (NumLockPanel.Text != num)

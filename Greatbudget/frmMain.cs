@@ -68,9 +68,9 @@ namespace Greatbudget
 		/// The low-order bit of the result is set while a toggle key such as Caps Lock or Num Lock
 		/// is on. Read through Control.IsKeyLocked, which Mono supports, rather than user32.dll.
 		/// </summary>
-		static short GetKeyState(int keyCode)
+		static short GetKeyState(Keys key)
 		{
-			return (short)(Control.IsKeyLocked((Keys)keyCode) ? 1 : 0);
+			return (short)(Control.IsKeyLocked(key) ? 1 : 0);
 		}
 
         const int SPLITRIGHTDEFAULT = 120;
