@@ -566,7 +566,7 @@ namespace Greatbudget
           tbCost.Text 		= g.Cost.ToString("C2");
           tbFringe.Text 	= g.fringe.ToString("C2");
           tbTotal.Text 		= (g.Cost + g.fringe).ToString("C2");
-          ebDescription.Text= g.Desc.ToString();
+          ebDescription.Text= g.Desc;
          
           // A missing review, or one whose stored indices are out of range for the combos, is
           // replaced with a new review. The Reviewer text records which of those two cases
