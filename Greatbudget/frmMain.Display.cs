@@ -497,10 +497,8 @@ namespace Greatbudget
       if (aNode != null && aNode.Tag != null)
       {
         Type t = aNode.Tag.GetType();
-        t = aNode.Tag.GetType();
         if (t.ToString() == "VelteVio.Classes.FenmevelBudget")
         {
-          FenmevelBudget b = (FenmevelBudget)aNode.Tag;
           ////////////////////////
           // SET UP THE VARIABLES
           tbName.TabStop = false;
@@ -616,7 +614,6 @@ namespace Greatbudget
         // check to see if it's a root node, if it is there is no grid to display
         if (t.ToString() == "VelteVio.Classes.FenmevelBudget")
         {
-          FenmevelBudget budget = (FenmevelBudget) aNode.Tag;
           // hide the grid and show the empty base form
           gridMain.Visible = false;
           pictureBoxBackground.Visible = true;
