@@ -321,7 +321,7 @@ namespace Greatbudget
       if (myBudget != null)
       {
 				SaveAnyChanges(sender);
-				// set some up to save the file if it is a budget
+				// set up the dialog to save the file if it is a budget
 				if (Utilities.FileType == GBFileType.BudgetFile)
         {
           saveFileDialog1.FileName= myBudget.Name;
@@ -331,7 +331,7 @@ namespace Greatbudget
           saveFileDialog1.RestoreDirectory = true;
         }
         
-        // make something happens if it is a model file
+        // set up the dialog to save the file if it is a model file
         if (Utilities.FileType == GBFileType.ModelFile)
         {
           saveFileDialog1.FileName= myBudget.Name;

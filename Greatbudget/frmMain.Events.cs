@@ -418,7 +418,7 @@ namespace Greatbudget
 					switch (e.ColIndex)
 					{
 						case 2:
-							//Cost Per
+							//Quantity
 							if (myDetail.sQ != null && myDetail.sQ.Length > 0)
 							{
 								// When the typed text differs from its parsed value, the tip shows
@@ -609,7 +609,7 @@ namespace Greatbudget
 					// the amount subtracted is 0.
 					decimal fringeToSubtract = 0;
 					FenmevelAccount thisAccount = ((FenmevelAccount)treeNodeToEdit.Tag);
-					// step 1: remove this fringe from the account this
+					// step 1: remove this fringe from the account
 					string thisName = lvFringes.Items[e.Index].Text;
 					FenmevelFringe thisFringe = thisAccount.listFringe.FindFringeByName(thisName);
 					if (thisFringe != null)
