@@ -20,10 +20,9 @@ namespace Greatbudget
 		#region Class Properties
 		#endregion
 		//==================================================
-		#region Designer Code
+		#region Control Events
 		//==================================================
 		#region All Events
-		#region Started Here
 
 
 		private void lvDefs_Leave(object sender, System.EventArgs e)
@@ -47,7 +46,6 @@ namespace Greatbudget
 			lvDefs.Height = 152 + (SPLITLEFTDEFAULT - splitLeft.SplitPosition);
 		}
 
-		#endregion
 		//-------------
 
 		private void tbName_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -155,7 +153,6 @@ namespace Greatbudget
         
 		#endregion
 
-		#region Started Here
 		private void lvFringes_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			FenmevelFringe mySelectedFringe = null;
@@ -185,7 +182,6 @@ namespace Greatbudget
 			lblFringeName.Text = "Click:  ";
 			rtbFringeDesc.Text = "Click on an item to read the description";
 		}
-		#endregion
 		#endregion
 		#region Event Driven Subs
 		/// <summary>
@@ -301,7 +297,7 @@ namespace Greatbudget
 
 		}
 		#endregion
-		#region Reports
+		#region Grid Changes
 
 		private void gridMain_CellsChanged(object sender, GridCellsChangedEventArgs e)
 		{
