@@ -234,8 +234,8 @@ namespace Greatbudget
 		private void SetNodePropPanel()
 		{
 			// lays itself out again whenever the panel's size changes
-			pnlProperty.Resize -= new System.EventHandler(pnlNodeProperty_Resize);
-			pnlProperty.Resize += new System.EventHandler(pnlNodeProperty_Resize);
+			pnlProperty.Resize -= new System.EventHandler(pnlProperty_Resize);
+			pnlProperty.Resize += new System.EventHandler(pnlProperty_Resize);
 			pnlRightTop.Visible = !miMaxGrid.Checked;
 			pnlRightTop.Height = pnlProperty.Height;
 		}

@@ -570,7 +570,7 @@ namespace Greatbudget
 		}
 		#endregion
 		#region Panel Resize Events
-		private void pnlNodeProperty_Resize(object sender, System.EventArgs e)
+		private void pnlProperty_Resize(object sender, System.EventArgs e)
 		{
 			SetNodePropPanel();
 		}
