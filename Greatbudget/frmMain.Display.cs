@@ -146,8 +146,8 @@ namespace Greatbudget
       }
 
       // Both results are discarded. Res is overwritten immediately and then never read.
-      short Res = GetKeyState(20);
-      Res = GetKeyState(144);
+      short Res = GetKeyState(Keys.CapsLock);
+      Res = GetKeyState(Keys.NumLock);
       
       // size the columns of the grid
       if (myRegistry.windowGridWidthCol1 > 0)
@@ -321,7 +321,7 @@ namespace Greatbudget
       if (myBudget != null)
       {
 				SaveAnyChanges(sender);
-				// set some up to save the file if it is a budget
+				// set up the dialog to save the file if it is a budget
 				if (Utilities.FileType == GBFileType.BudgetFile)
         {
           saveFileDialog1.FileName= myBudget.Name;
@@ -331,7 +331,7 @@ namespace Greatbudget
           saveFileDialog1.RestoreDirectory = true;
         }
         
-        // make something happens if it is a model file
+        // set up the dialog to save the file if it is a model file
         if (Utilities.FileType == GBFileType.ModelFile)
         {
           saveFileDialog1.FileName= myBudget.Name;
@@ -497,10 +497,8 @@ namespace Greatbudget
       if (aNode != null && aNode.Tag != null)
       {
         Type t = aNode.Tag.GetType();
-        t = aNode.Tag.GetType();
         if (t.ToString() == "VelteVio.Classes.FenmevelBudget")
         {
-          FenmevelBudget b = (FenmevelBudget)aNode.Tag;
           ////////////////////////
           // SET UP THE VARIABLES
           tbName.TabStop = false;
@@ -566,7 +564,7 @@ namespace Greatbudget
           tbCost.Text 		= g.Cost.ToString("C2");
           tbFringe.Text 	= g.fringe.ToString("C2");
           tbTotal.Text 		= (g.Cost + g.fringe).ToString("C2");
-          ebDescription.Text= g.Desc.ToString();
+          ebDescription.Text= g.Desc;
          
           // A missing review, or one whose stored indices are out of range for the combos, is
           // replaced with a new review. The Reviewer text records which of those two cases
@@ -616,7 +614,6 @@ namespace Greatbudget
         // check to see if it's a root node, if it is there is no grid to display
         if (t.ToString() == "VelteVio.Classes.FenmevelBudget")
         {
-          FenmevelBudget budget = (FenmevelBudget) aNode.Tag;
           // hide the grid and show the empty base form
           gridMain.Visible = false;
           pictureBoxBackground.Visible = true;

@@ -20,10 +20,9 @@ namespace Greatbudget
 		#region Class Properties
 		#endregion
 		//==================================================
-		#region Designer Code
+		#region Control Events
 		//==================================================
 		#region All Events
-		#region Started Here
 
 
 		private void lvDefs_Leave(object sender, System.EventArgs e)
@@ -36,8 +35,8 @@ namespace Greatbudget
 		{
 			// The fringe panel and list grow by however far the right splitter sits below its
 			// default of 120. At position 150 the panel is 96+30=126 and the list is 80+30=110.
-			pnlFringeList.Height = 96 + (splitRight.SplitPosition - SPLITRIGHTDEFALULT);
-			lvFringes.Height = 80 + (splitRight.SplitPosition - SPLITRIGHTDEFALULT);
+			pnlFringeList.Height = 96 + (splitRight.SplitPosition - SPLITRIGHTDEFAULT);
+			lvFringes.Height = 80 + (splitRight.SplitPosition - SPLITRIGHTDEFAULT);
 		}
 
 		private void splitLeft_SplitterMoved(object sender, System.Windows.Forms.SplitterEventArgs e)
@@ -47,7 +46,6 @@ namespace Greatbudget
 			lvDefs.Height = 152 + (SPLITLEFTDEFAULT - splitLeft.SplitPosition);
 		}
 
-		#endregion
 		//-------------
 
 		private void tbName_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -155,7 +153,6 @@ namespace Greatbudget
         
 		#endregion
 
-		#region Started Here
 		private void lvFringes_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			FenmevelFringe mySelectedFringe = null;
@@ -185,7 +182,6 @@ namespace Greatbudget
 			lblFringeName.Text = "Click:  ";
 			rtbFringeDesc.Text = "Click on an item to read the description";
 		}
-		#endregion
 		#endregion
 		#region Event Driven Subs
 		/// <summary>
@@ -301,7 +297,7 @@ namespace Greatbudget
 
 		}
 		#endregion
-		#region Reports
+		#region Grid Changes
 
 		private void gridMain_CellsChanged(object sender, GridCellsChangedEventArgs e)
 		{
@@ -418,7 +414,7 @@ namespace Greatbudget
 					switch (e.ColIndex)
 					{
 						case 2:
-							//Cost Per
+							//Quantity
 							if (myDetail.sQ != null && myDetail.sQ.Length > 0)
 							{
 								// When the typed text differs from its parsed value, the tip shows
@@ -574,7 +570,7 @@ namespace Greatbudget
 		}
 		#endregion
 		#region Panel Resize Events
-		private void pnlNodeProperty_Resize(object sender, System.EventArgs e)
+		private void pnlProperty_Resize(object sender, System.EventArgs e)
 		{
 			SetNodePropPanel();
 		}
@@ -609,7 +605,7 @@ namespace Greatbudget
 					// the amount subtracted is 0.
 					decimal fringeToSubtract = 0;
 					FenmevelAccount thisAccount = ((FenmevelAccount)treeNodeToEdit.Tag);
-					// step 1: remove this fringe from the account this
+					// step 1: remove this fringe from the account
 					string thisName = lvFringes.Items[e.Index].Text;
 					FenmevelFringe thisFringe = thisAccount.listFringe.FindFringeByName(thisName);
 					if (thisFringe != null)
